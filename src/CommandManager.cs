@@ -711,8 +711,8 @@ namespace HWork
                         while (Commandsi != 0)
                             Thread.Sleep(1);
 
-                        // Restored before the range check below, so that check uses the saved
-                        // device's DIAGNOST limits, not those of device i.
+                        // Restored once the reads are done; the range check below uses device
+                        // i's own DIAGNOST limits.
                         MainSetting.Cur_Device = Cur_Device_Save;
 
                         if (MainSetting.PROCESS.v1complete)
@@ -724,7 +724,7 @@ namespace HWork
 
                             // Error receives an entry only when the primary variable was read, so
                             // Error can end up shorter than Date for a device with failed reads.
-                            if (Global.IsOutRange(MainSetting.PROCESS.Variable1, MainSetting.DEVICES[MainSetting.Cur_Device].DIAGNOST.min, MainSetting.DEVICES[MainSetting.Cur_Device].DIAGNOST.max))
+                            if (Global.IsOutRange(MainSetting.PROCESS.Variable1, MainSetting.DEVICES[i].DIAGNOST.min, MainSetting.DEVICES[i].DIAGNOST.max))
                             {
                                 RowsDiagnost[0] = "!!!";
                                 MainSetting.DEVICES[i].PROCESSMULTI.Error.Add(true);

@@ -18,7 +18,6 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 
-using INI;
 
 namespace HWork
 {
@@ -606,13 +605,11 @@ namespace HWork
 
 		private static string GetDiagnosticError1(int ind)
 		{
-			if(ind < MainSetting.DiagItems.Code.Count) return "Error №"+ind.ToString();
-
 			// Looks up the bit index among DiagItems codes and returns the matching name; an index
 			// with no match is shown as "Error №" plus the number.
 			for(int i=0; i<MainSetting.DiagItems.Code.Count; i++)
 			{
-				if(ind == (int)MainSetting.DiagItems.Code[i]) return (string)MainSetting.DiagItems.Name[i];
+				if(ind.ToString() == (string)MainSetting.DiagItems.Code[i]) return (string)MainSetting.DiagItems.Name[i];
 			}
 			return "Error №"+ind.ToString();
 		}
