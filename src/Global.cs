@@ -1510,6 +1510,10 @@ namespace HWork
 			// in hex, e.g. 02 28 FF gives "Size = 3 : 0228FF".
 			if(MainSetting.Use_LogFile == false) return;
 
+			// The command thread (CommPort.Write) and the UI thread (WndProc) both log; one at a
+			// time, or the second open of the file fails.
+			lock(LogLock)
+			{
 			FileStream fstream 	= new FileStream(MainSetting.LogFN, FileMode.Append, FileAccess.Write);
 			// UTF-16 text. The file is opened before the try, so a failure to open it reaches the
 			// caller.
@@ -1546,6 +1550,8 @@ namespace HWork
 				swriter.Close();
 				fstream.Close();
 			}
+			}
 		}
+		static readonly object LogLock = new object();
 	}
 }

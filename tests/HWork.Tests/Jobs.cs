@@ -45,7 +45,8 @@ namespace HWork.Tests
             }));
             Press(d, "OK");
             Until(() => MainSetting.SerialPort_Name != Port && SerialPort.OpenYes);
-            string[] ini = File.ReadAllLines(Path.Combine(Dir, "HWork.ini"));
+            string[] ini = null;
+            Until(() => (ini = File.ReadAllLines(Path.Combine(Dir, "HWork.ini"))).Length == 8 && ini[0] != Port);
             Assert.Equal(MainSetting.SerialPort_Name, ini[0]);
             Assert.Equal("150", ini[2]);
             Assert.Equal(150, MainSetting.AnswerTimeout);
@@ -86,6 +87,193 @@ namespace HWork.Tests
             Assert.Equal("250,000", F.text_nast_sig_vgd.Text);
             Assert.Equal(98, F.pageall.ItemSize.Width);
             Assert.Equal(F.list_net_device.Items[1], F.status_label_currentdevice.Text);
+        }
+    
+        [Fact]
+        public void J05_A_new_poll_address_is_set_and_a_bad_one_refused()
+        {
+            Click(F.but_net_new);
+            Input("70");
+            Assert.Equal("Неправильно введен адрес", MsgBox());
+            Click(F.but_net_new);
+            Input("5");
+            Assert.Equal("Новый адрес установлен", MsgBox());
+            Idle();
+            Assert.Equal(5, MainSetting.DEVICES[1].ADDRkor);
+            Assert.StartsWith("5 = 3A01001002", (string)F.list_net_device.Items[1]);
+            Select(1);
+            Assert.Equal("5", F.text_net_addr.Text);
+        }
+
+        [Fact]
+        public void J06_Information_tab_reads_variables_output_and_sensor()
+        {
+            Ui(() => F.pageall.SelectedIndex = 1);
+            Idle();
+            Assert.Equal("kPa", F.info_dev_data_per.Rows[2].Cells[2].Value);
+            Assert.Equal("°C", F.info_dev_data_per.Rows[3].Cells[2].Value);
+            Assert.Equal("26,500", F.info_dev_data_per.Rows[3].Cells[1].Value);
+            Assert.Equal("mA", F.info_dev_data_per.Rows[5].Cells[2].Value);
+            Assert.NotEqual("", F.info_dev_data_per.Rows[0].Cells[1].Value);
+
+            MainSetting.DEVICES[1].sensorcomplete = MainSetting.DEVICES[1].outputcomplete = false;
+            Ui(() => { F.info_dev_data_sensor.Rows[0].Cells[1].Value = ""; F.info_dev_data_diapazon.Rows[0].Cells[1].Value = ""; });
+            Click(F.but_info_sens_readsens);
+            Click(F.but_info_dev_readpi);
+            Until(() => MainSetting.DEVICES[1].sensorcomplete && MainSetting.DEVICES[1].outputcomplete);
+            Idle();
+            Assert.Equal("4098", F.info_dev_data_sensor.Rows[0].Cells[1].Value);
+            Assert.Equal("250,000", F.info_dev_data_diapazon.Rows[0].Cells[1].Value);
+            Assert.Equal("kPa", F.info_dev_data_diapazon.Rows[0].Cells[2].Value);
+        }
+
+        [Fact]
+        public void J07_Output_signal_is_written_and_read_back()
+        {
+            Ui(() => F.pageall.SelectedIndex = 2);
+            Ui(() => F.nast2.SelectedIndex = 0);
+            Idle();
+            Assert.True(F.group_nast_sig_per1.Visible);
+            Assert.Equal("kPa", F.combo_nast_sig_per1.Text);
+
+            Ui(() =>
+            {
+                F.combo_nast_sig_per1.SelectedIndex = F.combo_nast_sig_per1.Items.IndexOf("bar");
+                F.combo_nast_sig_perfunc.SelectedIndex = 1;
+                F.text_nast_sig_timeusred.Text = "2,5";
+                F.text_nast_sig_vgd.Text = "300";
+            });
+            Assert.Equal(System.Drawing.Color.Yellow, F.text_nast_sig_vgd.BackColor);
+            Click(F.but_nast_sig_writesig);
+            Until(() => CommandManager.Commandsi > 0);
+            Idle();
+            Click(F.but_nast_sig_readsig);
+            Until(() => CommandManager.Commandsi > 0);
+            Idle();
+            Assert.Equal("3,000", F.text_nast_sig_vgd.Text);
+            Assert.Equal("bar", F.label_nast_sig_vgdedizm.Text);
+            Assert.Equal("2,500", F.text_nast_sig_timeusred.Text);
+            Assert.Equal("Square Root", F.combo_nast_sig_perfunc.Text);
+            Assert.Equal(System.Drawing.SystemColors.Window, F.text_nast_sig_vgd.BackColor);
+        }
+
+        static float Confirmed(Button button)
+        {
+            Click(button);
+            Until(() => F.HW_Dialog.Visible && Find(F.HW_Dialog, c => c.Name == "text_value").Text != "");
+            float shown = Convert.ToSingle(Find(F.HW_Dialog, c => c.Name == "text_value").Text);
+            Assert.Equal("bar", Find(F.HW_Dialog, c => c.Name == "label_units").Text);
+            Press(F.HW_Dialog, "Установить");
+            Assert.EndsWith("граница диапазона установлена", MsgBox());
+            Idle();
+            Global.HRead_OutputInfo();
+            Idle();
+            return shown;
+        }
+
+        [Fact]
+        public void J08_Range_values_are_set_from_the_applied_process()
+        {
+            float shown = Confirmed(F.but_nast_sig_setngd);
+            Assert.InRange(MainSetting.DEVICES[1].OUTPUT.lower, shown - 0.05f, shown + 0.05f);
+            shown = Confirmed(F.but_nast_sig_setvgd);
+            Assert.InRange(MainSetting.DEVICES[1].OUTPUT.upper, shown - 0.05f, shown + 0.05f);
+            Assert.True(MainSetting.DEVICES[1].OUTPUT.lower > 0.5f);
+        }
+
+        [Fact]
+        public void J09_User_parameters_are_written_and_read_back()
+        {
+            Ui(() => F.nast2.SelectedIndex = 1);
+            Ui(() =>
+            {
+                F.text_nast_param_tag.Text = "NEWTAG";
+                F.text_nast_param_descript.Text = "LINE 7";
+                F.text_nast_param_date.Text = "050321";
+                F.text_nast_param_message.Text = "HELLO HART";
+                F.text_nast_param_number.Text = "123456";
+            });
+            Click(F.but_nast_param_write);
+            Until(() => CommandManager.Commandsi > 0);
+            Idle();
+            Ui(() => { F.text_nast_param_tag.Text = ""; F.text_nast_param_message.Text = ""; F.text_nast_param_number.Text = ""; });
+            Click(F.but_nast_param_read);
+            Until(() => CommandManager.Commandsi > 0);
+            Idle();
+            Assert.Equal("NEWTAG", F.text_nast_param_tag.Text.Trim());
+            Assert.Equal("NEWTAG", F.text_net_tag.Text.Trim());
+            Assert.Equal("LINE 7", F.text_nast_param_descript.Text.Trim());
+            Assert.Equal("05.03.21", F.text_nast_param_date.Text);
+            Assert.Equal("HELLO HART", F.text_nast_param_message.Text.Trim());
+            Assert.Equal("123456", F.text_nast_param_number.Text);
+        }
+
+        static float PV()
+        {
+            Command(1);
+            return MainSetting.PROCESS.Variable1;
+        }
+
+        [Fact]
+        public void J10_Sensor_zero_and_lower_and_upper_trim()
+        {
+            Ui(() => F.nast2.SelectedIndex = 2);
+            Click(Get<Button>(F, "but_nast_sens_zero"));
+            Confirm();
+            Assert.Equal("Действие выполнено", MsgBox());
+            Idle();
+            Assert.InRange(PV(), -0.1f, 0.1f);
+
+            Ui(() => Get<TextBox>(F, "text_nast_sens_npi").Text = "0,5");
+            Click(Get<Button>(F, "but_nast_sens_npi"));
+            Confirm();
+            Assert.Equal("Действие выполнено", MsgBox());
+            Idle();
+            Assert.InRange(PV(), 0.4f, 0.6f);
+
+            Ui(() => Get<TextBox>(F, "text_nast_sens_vpi").Text = "1,5");
+            Click(Get<Button>(F, "but_nast_sens_vpi"));
+            Confirm();
+            Assert.Equal("Действие выполнено", MsgBox());
+            Idle();
+            Assert.InRange(PV(), 1.4f, 1.6f);
+        }
+
+        [Fact]
+        public void J11_Fixed_output_and_DAC_trim()
+        {
+            Ui(() => { F.nast2.SelectedIndex = 3; F.text_nast_cap_other.Text = "12"; });
+            Click(F.but_nast_cap_setoutput);
+            Assert.Equal("Аналоговый выход зафиксирован", MsgBox());
+            Until(() => Find(F.HW_Dialog, c => c.Name == "text_value").Text == "12,000");
+            Assert.Equal("мА", Find(F.HW_Dialog, c => c.Name == "label_units").Text);
+            Assert.NotEqual(0, MainSetting.Current_Status[1] & 0x08);
+            Press(F.HW_Dialog, "Закрыть");
+            Assert.Equal("Аналоговый выход в рабочем состоянии", MsgBox());
+            Idle();
+            Command(2);
+            Assert.Equal(0, MainSetting.Current_Status[1] & 0x08);
+
+            Click(F.but_nast_cap_nast4);
+            Confirm();
+            Assert.Equal("Аналоговый выход зафиксирован", MsgBox());
+            Assert.Equal("Выход установлен в 4мА", MsgBox());
+            Assert.Equal("Подключите образцовый прибор", MsgBox());
+            Input("4,02");
+            Assert.Equal("Аналоговый выход в рабочем состоянии", MsgBox());
+            Idle();
+            Assert.True(F.Enabled);
+            Assert.Contains("2D04" + string.Concat(Global.ToFloatHART(4.02f).Select(Global.ToHEX)), File.ReadAllText(MainSetting.LogFN));
+        }
+
+        [Fact]
+        public void J12_Self_diagnostics_names_the_set_bits()
+        {
+            Ui(() => F.nast2.SelectedIndex = 4);
+            Click(F.but_nast_diagnost_diagnost);
+            Until(() => CommandManager.Commandsi > 0);
+            Idle();
+            Assert.Contains("Configuration changed", F.list_nast_diagnost.Items.Cast<string>());
         }
     }
 }
