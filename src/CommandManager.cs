@@ -640,14 +640,14 @@ namespace HWork
                 else 
                     RowsDiagnost[2] = "Error";
 
+                // Tells the UI that RowsDiagnost now holds a complete row; the row is overwritten
+                // on the next pass, so the UI must copy it in response.
+                Global.SendMessage(4);
+
                 // The interval wait is skipped once a stop is requested so the loop ends promptly.
                 // Example: time_izm 5 gives a 5000 ms sleep, which is not interruptible.
                 if (RunWork == 4)
                     Thread.Sleep(MainSetting.DIAGNOST_time_izm * 1000);
-
-                // Tells the UI that RowsDiagnost now holds a complete row; the row is overwritten
-                // on the next pass, so the UI must copy it in response.
-                Global.SendMessage(4);
             }
 
             // j equals the target count only when every sample was taken; a stopped run leaves j

@@ -275,5 +275,149 @@ namespace HWork.Tests
             Idle();
             Assert.Contains("Configuration changed", F.list_nast_diagnost.Items.Cast<string>());
         }
+    
+        [Fact]
+        public void J13_Measurement_shows_values_and_charts_until_stopped()
+        {
+            Ui(() => F.pageall.SelectedIndex = 3);
+            Click(F.but_meas_start);
+            Until(() => F.chart_meas_current.Points.Count >= 2 && F.chart_meas_variable1.Points.Count >= 2);
+            Assert.Equal("Остановить", F.but_meas_start.Text);
+            Assert.NotEqual("", F.text_meas_var1.Text);
+            Assert.NotEqual("", F.text_meas_current.Text);
+            Click(F.but_meas_start);
+            Idle();
+            Assert.Equal("Начать", F.but_meas_start.Text);
+        }
+
+        [Fact]
+        public void J14_Diagnostics_of_one_device_marks_and_saves_the_series()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "hwork-diag-one.txt");
+            foreach (string old in Directory.GetFiles(Path.GetTempPath(), "hwork-diag-one_*.txt")) File.Delete(old);
+            Ui(() => F.pageall.SelectedIndex = 4);
+            Click(F.but_diag_one_nast);
+            Form d = Dialog(f => f is HW_DiagSetting);
+            d.Invoke((Action)(() =>
+            {
+                Get<TextBox>(d, "text_max").Text = "0";
+                Get<TextBox>(d, "text_file").Text = file;
+                Get<TextBox>(d, "text_kol_izm").Text = "2";
+                Get<TextBox>(d, "text_time_izm").Text = "1";
+            }));
+            Press(d, "OK");
+            Click(F.but_diag_one_start);
+            Confirm();
+            Idle();
+            Assert.Equal(2, F.list_diag_one_data.Rows.Count);
+            Assert.Equal("!!!", F.list_diag_one_data.Rows[0].Cells[0].Value);
+            string saved = Directory.GetFiles(Path.GetTempPath(), "hwork-diag-one_*.txt").Single();
+            string[] lines = File.ReadAllLines(saved);
+            File.Delete(saved);
+            Assert.Equal("Датчик - " + MainSetting.DEVICES[1].ADDRkor_ID, lines[1]);
+            Assert.Equal(2, lines.Count(l => l.StartsWith("Дата и время: ") && l.EndsWith(" , Ошибка")));
+        }
+
+        [Fact]
+        public void J15_Diagnostics_of_several_devices_checks_each_against_its_own_limits()
+        {
+            CheckedListBox list = F.checked_diag_multi_device;
+            Ui(() => Get<TabControl>(F, "diag_devices").SelectedIndex = 1);
+            foreach (int i in new[] { 0, 1 })
+            {
+                Ui(() => { list.SelectedIndex = i; list.SetItemChecked(i, true); });
+                Ui(() =>
+                {
+                    Get<TextBox>(F, "text_diag_multi_min").Text = "0";
+                    Get<TextBox>(F, "text_diag_multi_max").Text = i == 0 ? "1000" : "0";
+                    Get<TextBox>(F, "text_diag_multi_kol_izm").Text = "2";
+                    Get<TextBox>(F, "text_diag_multi_time_izm").Text = "1";
+                });
+                Click(Get<Button>(F, "but_diag_multi_savesetting"));
+            }
+            Click(F.but_diag_multi_start);
+            Until(() => CommandManager.RunWork == 5);
+            Idle();
+            Assert.Equal("Начать", F.but_diag_multi_start.Text);
+            Assert.Equal(new object[] { false, false }, MainSetting.DEVICES[0].PROCESSMULTI.Error.ToArray());
+            Assert.Equal(new object[] { true, true }, MainSetting.DEVICES[1].PROCESSMULTI.Error.ToArray());
+            Assert.Equal(2, F.list_diag_multi_data.Rows.Count);
+            Assert.Equal("!!!", F.list_diag_multi_data.Rows[0].Cells[0].Value);
+        }
+
+        [Fact]
+        public void J16_Device_commands_of_the_Network_menu()
+        {
+            Click(Get<ToolStripMenuItem>(F, "menu_com_reset"));
+            Assert.Equal("Перезагрузка микропроцессора выполнена", MsgBox());
+            Idle();
+            Assert.NotEqual(0, MainSetting.Current_Status[1] & 0x20);
+
+            Click(Get<ToolStripMenuItem>(F, "menu_com_sbrosconf"));
+            Assert.Equal("Флаг изменения конфигурации сброшен", MsgBox());
+            Idle();
+            Assert.Equal(0, MainSetting.Current_Status[1] & 0x40);
+
+            Click(Get<ToolStripMenuItem>(F, "menu_com_preambul"));
+            Input("7");
+            Assert.Equal("Количество преамбул изменено", MsgBox());
+            Idle();
+            Command(1);
+            Assert.Equal(7, HART.HIN.FF);
+
+            Click(Get<ToolStripMenuItem>(F, "menu_com_default"));
+            Assert.Equal("Заводские настройки установлены", MsgBox());
+            Idle();
+            Command(15);
+            Assert.Equal(250f, MainSetting.DEVICES[1].OUTPUT.upper);
+            Assert.Equal(12, MainSetting.DEVICES[1].OUTPUT.pv_units);
+        }
+
+        [Fact]
+        public void J17_The_log_holds_each_frame_and_is_shown_and_cleared()
+        {
+            Command(2);
+            string log = File.ReadAllText(MainSetting.LogFN);
+            Assert.Contains(" - Write to " + MainSetting.SerialPort_Name, log);
+            Assert.Contains(" - Read from " + MainSetting.SerialPort_Name, log);
+            Click(Get<ToolStripMenuItem>(F, "menu_nast_viewlog"));
+            Until(() => F.HW_ViewLog != null && F.HW_ViewLog.Visible);
+            TextBox shown = Get<TextBox>(F.HW_ViewLog, "out_log");
+            Until(() => shown.Text.Contains("Size = "));
+            F.HW_ViewLog.Invoke((Action)(() => Get<ToolStripButton>(F.HW_ViewLog, "menu_new").PerformClick()));
+            Assert.Equal("", shown.Text);
+            Assert.False(File.Exists(MainSetting.LogFN));
+            Ui(() => F.HW_ViewLog.Close());
+        }
+
+        [Fact]
+        public void J19_About_box_names_the_program()
+        {
+            Click(Get<ToolStripMenuItem>(F, "menu_about"));
+            Form d = Dialog(f => f is HW_AboutBox);
+            string text = Find(d, c => c.Name == "label_text").Text;
+            Assert.Contains("HWork", text);
+            Assert.Contains("ООО \"Пример\"", text);
+            Press(d, "OK");
+        }
+
+        [Fact]
+        public void J20_Status_panel_shows_each_reply_and_the_status_bits()
+        {
+            Command(1);
+            string reply = string.Concat(SerialPort.ReadBuffer.Take(SerialPort.ReadBufferi).Select(Global.ToHEX));
+            Until(() => Get<TextBox>(F, "text_answer_device").Text == reply);
+            ListBox status = Get<ListBox>(F, "list_status_device");
+            Until(() => status.Items.Contains("Configuration Changed"));
+            Assert.Equal(Global.GetTextStatusDevice(MainSetting.Current_Status[1]).ToArray(), status.Items.Cast<object>().ToArray());
+        }
+
+        [Fact]
+        public void J21_Quit_closes_the_port_and_ends_the_threads()
+        {
+            Ui(() => F.Close());
+            Assert.False(SerialPort.OpenYes);
+            Until(() => !SerialPort.Thread_SP.IsAlive && !CommandManager.Thread_CM.IsAlive && !CommandManager.Thread_Command.IsAlive);
+        }
     }
 }

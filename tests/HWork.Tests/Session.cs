@@ -101,7 +101,9 @@ namespace HWork.Tests
             Stopwatch w = Stopwatch.StartNew();
             while (!cond())
             {
-                if (w.ElapsedMilliseconds > ms) throw new TimeoutException("condition not met in " + ms + " ms");
+                if (w.ElapsedMilliseconds > ms)
+                    throw new TimeoutException("condition not met in " + ms + " ms; open: " +
+                        string.Join(", ", Application.OpenForms.Cast<Form>().ToArray().Select(f => f.GetType().Name + " '" + f.Text + "'")));
                 Thread.Sleep(20);
             }
         }
@@ -156,12 +158,10 @@ namespace HWork.Tests
         /// <summary>
         /// Answers a question of the Windows Forms message box with Yes or OK.
         /// </summary>
-        public static string Confirm()
+        public static void Confirm()
         {
             Form d = Dialog(f => f.GetType().Name == "MessageBoxForm");
-            string text = d.Text;
             Press(d, Find(d, c => c.Text == "Yes") != null ? "Yes" : "OK");
-            return text;
         }
 
         /// <summary>
