@@ -20,7 +20,7 @@ namespace HWork.Tests
         public Rules()
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
-            MainSetting.Num_Truncation = 3;
+            MainSetting.Init();
             SerialPort.Init();
             HART.HIN.Init();
             HART.HOUT.Init();
