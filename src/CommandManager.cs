@@ -192,10 +192,12 @@ namespace HWork
                 if (Commandsi >= 10)
                     Work = true;
 
-                // These controls are written directly from a worker thread, not marshalled to the
-                // UI thread.
+                // The status label is written on the UI thread, which Mono needs.
+                Program.HW_Form1.BeginInvoke((MethodInvoker)delegate
+                {
                 Program.HW_Form1.status_SerialPort.BackColor = Color.Yellow;
                 Program.HW_Form1.status_SerialPort.Text = "Занят";
+                });
 
                 // A command code outside the listed cases matches no branch, is still popped, and
                 // so is silently dropped.
@@ -364,8 +366,11 @@ namespace HWork
                         break;
 //==============================================================================
                 }
+                Program.HW_Form1.BeginInvoke((MethodInvoker)delegate
+                {
                 Program.HW_Form1.status_SerialPort.BackColor = Color.Green;
                 Program.HW_Form1.status_SerialPort.Text = "Готов";
+                });
 
                 // Work stays true across the shift below so no procedure writes into Commands
                 // while entries are moving.

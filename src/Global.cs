@@ -66,6 +66,13 @@ namespace HWork
 		/// </summary>
 		public static void MessageBox(string lpText, string lpCaption) 
 		{
+			// Under Mono a form draws on the thread that shows it, and its text drawing is not
+			// safe beside the UI thread's, so a box asked for by a worker thread is shown there.
+			if(Program.HW_Form1.InvokeRequired)
+			{
+				Program.HW_Form1.Invoke(new Action<string, string>(MessageBox), lpText, lpCaption);
+				return;
+			}
 			HW_MsgBox HW_Msg = new HW_MsgBox();
 			HW_Msg.ShowDialog(new WindowWrapper(Program.HW_Form1.Handle), lpText , lpCaption);
 			return;			
@@ -74,6 +81,8 @@ namespace HWork
 		public static string InputBox(string lpText, string lpCaption, string lpDefault) 
 		{
 			string StrBuf;
+			if(Program.HW_Form1.InvokeRequired)
+				return (string)Program.HW_Form1.Invoke(new Func<string, string, string, string>(InputBox), lpText, lpCaption, lpDefault);
 
 			// Places the prompt 20 units right of and below the main form's top-left corner. The
 			// VB InputBox returns an empty string when the operator cancels.
@@ -341,6 +350,10 @@ namespace HWork
 			// showed before.
 			if(newindex >= MainSetting.Num_Device) return;
 
+			// Mono does not hand a worker thread's control updates to the UI thread as Windows
+			// does, and its text drawing is not safe across threads: the form is updated there.
+			Program.HW_Form1.Invoke((MethodInvoker)delegate
+			{
 			// These controls stay disabled until the read sequence below has been queued and the
 			// form refilled. This keeps a second selection from interleaving with the first.
 			Program.HW_Form1.but_net_new.Enabled    = false;
@@ -360,6 +373,7 @@ namespace HWork
 			// 16, then 41 and 48 for diagnostics). A cached group is copied into the form at once
 			// by FillingFlap using the same code.
 			Program.HW_Form1.text_net_id.Text   = MainSetting.DEVICES[MainSetting.Cur_Device].ID;
+			});
 
 			// Идентификатор
 			if(MainSetting.DEVICES[MainSetting.Cur_Device].tagcomplete == false) HRead_Tag_Date_Descript();
@@ -404,6 +418,8 @@ namespace HWork
 			CommandManager.Commands[CommandManager.Commandsi] = 3;
 			CommandManager.Commandsi++;
 
+			Program.HW_Form1.Invoke((MethodInvoker)delegate
+			{
 			ShowTabPage();
 
 			Program.HW_Form1.but_net_new.Enabled    = true;
@@ -411,6 +427,7 @@ namespace HWork
 			Program.HW_Form1.list_net_device.Enabled= true;
 
 			Program.HW_Form1.status_label_currentdevice.Text = MainSetting.DEVICES[MainSetting.Cur_Device].ADDRkor_ID;
+			});
 		}
 
 		public static void FillingFlap(int p)
@@ -420,6 +437,11 @@ namespace HWork
 			// the read command codes: 0 identity, 12 message, 13 tag/descriptor/date, 14 sensor,
 			// 15 output, 16 assembly number. Each group is blanked first, so an incomplete group
 			// shows empty fields rather than the previous device's values.
+			if(Program.HW_Form1.InvokeRequired)
+			{
+				Program.HW_Form1.Invoke(new Action<int>(FillingFlap), p);
+				return;
+			}
 			ChangedNo = true;
 			switch(p)
 			{
@@ -590,6 +612,11 @@ namespace HWork
 			// Adds one line for each set bit in the first count bytes. BitArray numbers bits from
 			// the lowest bit of byte 0, so index = byte*8 + bit: bytes {0x00, 0x04} set only index
 			// 10. count must not exceed codebuf's length, or Array.Copy throws.
+			if(Program.HW_Form1.InvokeRequired)
+			{
+				Program.HW_Form1.Invoke(new Action<byte[], int>(GetDiagnosticError), codebuf, count);
+				return;
+			}
 			Program.HW_Form1.list_nast_diagnost.Items.Clear();
 			byte[] buf = new byte[count];
 

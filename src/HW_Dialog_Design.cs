@@ -42,6 +42,12 @@ namespace HWork
         /// </summary>
         public void Fill_Text(float value, byte units)
         {
+            // Called by the procedures' thread; the dialog is drawn on the UI thread.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<float, byte>(Fill_Text), value, units);
+                return;
+            }
             this.text_value.Text = Global.FloatToString(value);
             this.label_units.Text = units == 255 ? "мА" : Global.GetUnitsStr(0, units);
         }

@@ -538,7 +538,8 @@ namespace HWork
      }
 
     public void diag_one_save()
-    { try
+    { if (InvokeRequired) { Invoke(new Action(diag_one_save)); return; }
+      try
         { 
          if (list_diag_one_data.Rows.Count == 0)
              { MessageBox.Show("Данные пусты", "HWork"); return; }

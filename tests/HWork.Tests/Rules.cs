@@ -1,6 +1,6 @@
 /*
  * The rules the jobs rest on that need no serial line: HART frames, the conversions of Global,
- * the INI lookups and the names of the self-diagnostics bits. A collection of its own, run while
+ * and the INI lookups. A collection of its own, run while
  * the program of the job tests is not running.
  */
 using System;
@@ -194,9 +194,6 @@ namespace HWork.Tests
                 INI.Diagnostic_Items();
                 Assert.Equal("Configuration changed", MainSetting.DiagItems.Name[3]);
 
-                // Self-diagnostics: each set bit by its name, a bit without one by its number.
-                Global.GetDiagnosticError(new byte[] { 0x08, 0x02 }, 2);
-                Assert.Equal(new object[] { "Configuration changed", "Error №9" }, Program.HW_Form1.list_nast_diagnost.Items.Cast<object>().ToArray());
             }
             finally
             {

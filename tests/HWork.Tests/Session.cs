@@ -69,7 +69,7 @@ namespace HWork.Tests
 
         public void Dispose()
         {
-            if (ui.IsAlive) Ui(() => F.Close());
+            if (!ui.Join(3000)) Ui(() => F.Close());
             try { device.Kill(); } catch { }
             File.Delete(Port);
             File.Delete(Path.Combine(Dir, "HWork.ini"));
@@ -77,7 +77,19 @@ namespace HWork.Tests
             Directory.Delete(Path.Combine(Dir, "INI"), true);
         }
 
-        public static void Ui(Action a) { F.Invoke(a); }
+        public static void Ui(Action a)
+        {
+            IAsyncResult r = F.BeginInvoke(a);
+            if (!r.AsyncWaitHandle.WaitOne(20000)) throw new TimeoutException("UI thread busy; " + State());
+            F.EndInvoke(r);
+        }
+
+        static string State()
+        {
+            return "RunWork " + CommandManager.RunWork + ", queue " + CommandManager.Commandsi + " from " + CommandManager.Commands[0] +
+                ", Work " + CommandManager.Work + "; open: " +
+                string.Join(", ", Application.OpenForms.Cast<Form>().ToArray().Select(f => f.GetType().Name + " '" + f.Text + "'"));
+        }
 
         /// <summary>
         /// Clicks without waiting, since a click may open a modal dialog.
@@ -102,8 +114,7 @@ namespace HWork.Tests
             while (!cond())
             {
                 if (w.ElapsedMilliseconds > ms)
-                    throw new TimeoutException("condition not met in " + ms + " ms; open: " +
-                        string.Join(", ", Application.OpenForms.Cast<Form>().ToArray().Select(f => f.GetType().Name + " '" + f.Text + "'")));
+                    throw new TimeoutException("condition not met in " + ms + " ms; " + State());
                 Thread.Sleep(20);
             }
         }
