@@ -164,6 +164,9 @@ namespace HWork
                         Proc_Select_Device();
                         break;
                 }
+                // A stop is meant for the procedure it stopped: it ends with it, even when no
+                // command was running to take it.
+                Stop = false;
                 // Procedures below 255 are one-shot or self-terminating, so the request is cleared
                 // here. Code 255 clears RunWork itself in Proc_Select_Device.
                 if (RunWork < 255)

@@ -987,13 +987,14 @@ namespace HWork
 		static public byte[] EncodingDate(string in_str)
 		{
 			// Splits dd.mm.yy on dots into three bytes: "05.03.21" gives {5,3,21}, and "5" gives
-			// {5,0,0}. A part that is empty or not a number from 0 to 255 throws inside the try,
-			// and all three bytes come back zero. Four or more parts leave the third byte zero.
+			// {5,0,0}. Blanks count as zeros, so "05.03.  " gives {5,3,0}. A part that is empty
+			// or not a number from 0 to 255 throws inside the try, and all three bytes come back
+			// zero. Four or more parts leave the third byte zero.
 			byte[] bytebuf = new byte[3];
 
 			try
 			{
-				in_str.Replace(' ', '0');
+				in_str = in_str.Replace(' ', '0');
 				string[] strbuf = in_str.Split('.');
 				if(strbuf.Length >= 1) bytebuf[0] = Convert.ToByte(strbuf[0]);
 				else bytebuf[0] = 0;

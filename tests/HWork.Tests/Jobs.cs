@@ -319,6 +319,24 @@ namespace HWork.Tests
         }
 
         [Fact]
+        public void J14_Stop_in_the_wait_leaves_the_next_job_all_its_commands()
+        {
+            Click(F.but_diag_one_nast);
+            Form d = Dialog(f => f is HW_DiagSetting);
+            d.Invoke((Action)(() => { Get<TextBox>(d, "text_kol_izm").Text = "5"; Get<TextBox>(d, "text_time_izm").Text = "3"; }));
+            Press(d, "OK");
+            Click(F.but_diag_one_start);
+            Until(() => F.list_diag_one_data.Rows.Count == 1);
+            Click(F.but_diag_one_start);
+
+            // Device 3 was never read: its selection queues 13, 12, 14, 15, 16, 41 and 48, all to run.
+            Select(2);
+            Assert.Equal("4099", F.info_dev_data_sensor.Rows[0].Cells[1].Value);
+            Assert.True(MainSetting.DEVICES[2].outputcomplete && MainSetting.DEVICES[2].messagecomplete);
+            Select(1);
+        }
+
+        [Fact]
         public void J15_Diagnostics_of_several_devices_checks_each_against_its_own_limits()
         {
             CheckedListBox list = F.checked_diag_multi_device;

@@ -105,6 +105,7 @@ namespace HWork.Tests
             Assert.Equal(258, Global.ToInt(new byte[] { 9, 1, 2 }, 1, 2));
             Assert.Equal(new byte[] { 0, 1, 2, 0 }, Global.ToInt24HART(258));
             Assert.Equal(new byte[] { 5, 3, 21 }, Global.EncodingDate("05.03.21"));
+            Assert.Equal(new byte[] { 5, 3, 0 }, Global.EncodingDate("05.03.  "));
             Assert.Equal(new byte[] { 0, 0, 0 }, Global.EncodingDate("05.x.21"));
             Assert.Equal("0A", Global.ToHEX(10));
             Assert.True(Global.IsOutRange(10.01f, 0, 10));
