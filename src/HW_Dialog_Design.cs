@@ -42,10 +42,13 @@ namespace HWork
         /// </summary>
         public void Fill_Text(float value, byte units)
         {
-            // Called by the procedures' thread; the dialog is drawn on the UI thread.
+            // Called by the procedures' thread; the dialog is drawn on the UI thread. Before
+            // ShowDialog has made its window, or once it is closed, there is nothing to show (and
+            // BeginInvoke throws): the next pass shows the value.
             if (InvokeRequired)
             {
-                BeginInvoke(new Action<float, byte>(Fill_Text), value, units);
+                try { BeginInvoke(new Action<float, byte>(Fill_Text), value, units); }
+                catch (InvalidOperationException) { }
                 return;
             }
             this.text_value.Text = Global.FloatToString(value);

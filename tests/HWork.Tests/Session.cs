@@ -130,7 +130,7 @@ namespace HWork.Tests
         public static Form Dialog(Func<Form, bool> match)
         {
             Form found = null;
-            Until(() => (found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f != F && f.Visible && match(f))) != null);
+            Until(() => (found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f != F && f.Visible && f.IsHandleCreated && match(f))) != null);
             return found;
         }
 
@@ -146,13 +146,20 @@ namespace HWork.Tests
         }
 
         /// <summary>
-        /// Presses the button whose text starts with text in the dialog d.
+        /// Presses the button whose text starts with text in the dialog d as a user would: once
+        /// the dialog has its window, and again while a click has run and left it open.
         /// </summary>
         public static void Press(Form d, string text)
         {
             Button b = (Button)Find(d, c => c is Button && c.Text.StartsWith(text));
-            d.BeginInvoke((Action)(() => b.PerformClick()));
-            Until(() => !d.Visible);
+            IAsyncResult click = null;
+            Until(() =>
+            {
+                if (!d.Visible) return true;
+                if (d.IsHandleCreated && (click == null || click.IsCompleted && d.DialogResult == DialogResult.None))
+                    try { click = d.BeginInvoke((Action)(() => b.PerformClick())); } catch (InvalidOperationException) { }
+                return false;
+            });
         }
 
         /// <summary>
