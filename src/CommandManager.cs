@@ -9,7 +9,8 @@ namespace HWork
     /// Two cooperating threads share this class through static fields: Thread_CM runs a high-level
     /// procedure chosen by RunWork, and Thread_Command executes queued command codes from Commands
     /// one at a time. Procedures enqueue by writing Commands[Commandsi] and incrementing Commandsi,
-    /// then poll Commandsi back to 0 to know the device answered.
+    /// then poll Commandsi back to 0 to know the device answered. Both threads write the form
+    /// through Program.HW_Form1.Invoke: Mono's Windows Forms is not safe across threads.
     /// </summary>
     public class CommandManager
     {
@@ -417,8 +418,11 @@ namespace HWork
             while (Commandsi != 0)
                 Thread.Sleep(1);
 
+            Program.HW_Form1.Invoke((MethodInvoker)delegate
+            {
             if (MainSetting.Num_Device == 1)
                 Program.HW_Form1.list_net_device.SelectedIndex = 0;
+            });
         }
 
         #endregion
@@ -431,6 +435,8 @@ namespace HWork
         /// </summary>
         public static void Proc_Data_Per()
         {
+            Program.HW_Form1.Invoke((MethodInvoker)delegate
+            {
             Program.HW_Form1.info_dev_data_per.Rows[0].Cells[1].Value = "";
             Program.HW_Form1.info_dev_data_per.Rows[1].Cells[1].Value = "";
             Program.HW_Form1.info_dev_data_per.Rows[2].Cells[1].Value = "";
@@ -441,6 +447,7 @@ namespace HWork
             Program.HW_Form1.info_dev_data_per.Rows[4].Cells[2].Value = "";
             Program.HW_Form1.info_dev_data_per.Rows[5].Cells[1].Value = "";
             Program.HW_Form1.info_dev_data_per.Rows[5].Cells[2].Value = "";
+            });
 
             while (Work)
                 Thread.Sleep(1);
@@ -461,6 +468,8 @@ namespace HWork
 
             //------------------------------
 
+            Program.HW_Form1.Invoke((MethodInvoker)delegate
+            {
             if (MainSetting.PROCESS.currentcomplete)
                 Program.HW_Form1.info_dev_data_per.Rows[0].Cells[1].Value = Global.FloatToString(MainSetting.PROCESS.Current);
             if (MainSetting.PROCESS.percentcomplete)
@@ -486,6 +495,7 @@ namespace HWork
                 Program.HW_Form1.info_dev_data_per.Rows[5].Cells[1].Value = Global.FloatToString(MainSetting.PROCESS.Variable4);
                 Program.HW_Form1.info_dev_data_per.Rows[5].Cells[2].Value = Global.GetUnits4Str();
             }
+            });
         }
 
         /// <summary>
@@ -494,10 +504,13 @@ namespace HWork
         /// </summary>
         public static void Proc_Sig_Readedizm()
         {
+            Program.HW_Form1.Invoke((MethodInvoker)delegate
+            {
             Program.HW_Form1.group_nast_sig_per1.Visible = false;
             Program.HW_Form1.group_nast_sig_per2.Visible = false;
             Program.HW_Form1.group_nast_sig_per3.Visible = false;
             Program.HW_Form1.group_nast_sig_per4.Visible = false;
+            });
 
             // ChangedNo is held true while the combo boxes are filled by code, so selection-change
             // handlers can ignore these programmatic changes; Changed is reset afterward for the
@@ -513,6 +526,8 @@ namespace HWork
             while (Commandsi != 0)
                 Thread.Sleep(1);
 
+            Program.HW_Form1.Invoke((MethodInvoker)delegate
+            {
             if (MainSetting.PROCESS.v1complete)
             {
                 Program.HW_Form1.group_nast_sig_per1.Visible = true;
@@ -536,6 +551,7 @@ namespace HWork
                        
             Global.ChangedNo = false;
             Global.Changed.Reset();
+            });
         }
         #endregion
 
@@ -547,8 +563,11 @@ namespace HWork
         /// </summary>
         public static void Proc_Meas()
         {
+            Program.HW_Form1.Invoke((MethodInvoker)delegate
+            {
             Program.HW_Form1.chart_meas_variable1.Clear();
             Program.HW_Form1.chart_meas_current.Clear();
+            });
 
             while(RunWork == 3)
             {
@@ -569,15 +588,21 @@ namespace HWork
 
                 if (MainSetting.PROCESS.v1complete)
                 {
+                    Program.HW_Form1.Invoke((MethodInvoker)delegate
+                    {
                     Program.HW_Form1.label_meas_var1.Text = "Первичная переменная," + Global.GetUnits1Str();
                     Program.HW_Form1.text_meas_var1.Text = Global.FloatToString(MainSetting.PROCESS.Variable1);
                     Program.HW_Form1.chart_meas_variable1.Add(DateTime.Now, Global.ToFloatFormat(MainSetting.PROCESS.Variable1));
+                    });
                 }
 
                 if (MainSetting.PROCESS.currentcomplete)
                 {
+                    Program.HW_Form1.Invoke((MethodInvoker)delegate
+                    {
                     Program.HW_Form1.text_meas_current.Text = Global.FloatToString(MainSetting.PROCESS.Current);
                     Program.HW_Form1.chart_meas_current.Add(DateTime.Now, Global.ToFloatFormat(MainSetting.PROCESS.Current));
+                    });
                     // The pause between cycles happens only when the current was read; if command
                     // 2 keeps failing the loop repeats without this delay.
                     Thread.Sleep(MainSetting.Time_Repeat);
@@ -625,8 +650,11 @@ namespace HWork
                 {                 
                     RowsDiagnost[3] = Global.FloatToString(MainSetting.PROCESS.Variable1);                   
                     
+                    Program.HW_Form1.Invoke((MethodInvoker)delegate
+                    {
                     Program.HW_Form1.tChart3.Text = "Первичная переменная," + Global.GetUnits1Str();
                     Program.HW_Form1.chart_diag_one_variable1.Add(DateTime.Now, Global.ToFloatFormat(MainSetting.PROCESS.Variable1));
+                    });
 
                     // "!!!" in column 0 marks an out-of-range sample; a space marks one inside the
                     // range. The column stays empty when the value could not be read.
@@ -642,7 +670,10 @@ namespace HWork
                 {
                     RowsDiagnost[2] = Global.FloatToString(MainSetting.PROCESS.Current);
 
+                    Program.HW_Form1.Invoke((MethodInvoker)delegate
+                    {
                     Program.HW_Form1.chart_diag_one_current.Add(DateTime.Now, Global.ToFloatFormat(MainSetting.PROCESS.Current));
+                    });
                     Thread.Sleep(MainSetting.Time_Repeat);
                 }
                 else 
@@ -663,9 +694,12 @@ namespace HWork
             if (j == MainSetting.DIAGNOST_kol_izm)
                 Program.HW_Form1.diag_one_save();
 
+            Program.HW_Form1.Invoke((MethodInvoker)delegate
+            {
             Program.HW_Form1.but_diag_one_start.Text = "Начать";
             Program.HW_Form1.but_diag_one_nast.Enabled = true;
             Program.HW_Form1.but_diag_one_save.Enabled = true;
+            });
         }
 
         #endregion
@@ -769,10 +803,13 @@ namespace HWork
                     Thread.Sleep(MainSetting.DIAGNOSTmult_time_izm * 1000);
             }
 
+            Program.HW_Form1.Invoke((MethodInvoker)delegate
+            {
             Program.HW_Form1.group_diag_multi_setting.Enabled = true;
             Program.HW_Form1.but_diag_multi_start.Text = "Начать";
             Program.HW_Form1.checked_diag_multi_device.Enabled = true;
             Program.HW_Form1.but_diag_multi_save.Enabled = true;
+            });
         }
 
         #endregion
@@ -949,7 +986,10 @@ namespace HWork
         public static void Proc_Nast_CAP4_20()
         {
             // The whole form is disabled so no other action can queue commands during the trim.
+            Program.HW_Form1.Invoke((MethodInvoker)delegate
+            {
             Program.HW_Form1.Enabled = false;
+            });
 
             // RunWork_Param must hold a boxed int here, unlike Proc_SetOutput, which expects a
             // float.
@@ -969,7 +1009,10 @@ namespace HWork
 
                 if (MainSetting.Current_Status[0] != 0)
                 {
+                    Program.HW_Form1.Invoke((MethodInvoker)delegate
+                    {
                     Program.HW_Form1.Enabled = true;
+                    });
                     return;
                 }
 
@@ -1013,7 +1056,10 @@ namespace HWork
                 while (Commandsi != 0)
                     Thread.Sleep(1);
 
+                Program.HW_Form1.Invoke((MethodInvoker)delegate
+                {
                 Program.HW_Form1.Enabled = true;
+                });
             }
             catch
             {
@@ -1029,7 +1075,10 @@ namespace HWork
                 while (Commandsi != 0)
                     Thread.Sleep(1);
 
+                Program.HW_Form1.Invoke((MethodInvoker)delegate
+                {
                 Program.HW_Form1.Enabled = true;
+                });
             }
         }
         #endregion
@@ -1126,15 +1175,21 @@ namespace HWork
         /// </summary>
         private static void Command_Func_0()
         {
+            Program.HW_Form1.Invoke((MethodInvoker)delegate
+            {
             Program.HW_Form1.but_net_search.Text = "Остановить опрос...";
             Program.HW_Form1.status_progress_opros.Value = 0;
+            });
 
             for (int addr = 0; addr < 64; addr++)
             {
                 // Progress bar value equals the address, so its maximum must be set to at least
                 // 63.
+                Program.HW_Form1.Invoke((MethodInvoker)delegate
+                {
                 Program.HW_Form1.status_progress_opros.Value = addr;
                 Program.HW_Form1.status_label_opros.Text = addr.ToString();
+                });
 
                 int result = HART.COMMAND0(addr);
                 if (result == 1)
@@ -1162,9 +1217,12 @@ namespace HWork
                     break;
             }
 
+            Program.HW_Form1.Invoke((MethodInvoker)delegate
+            {
             Program.HW_Form1.but_net_search.Text = "Поиск устройств...";
             Program.HW_Form1.status_progress_opros.Value = 0;
             Program.HW_Form1.status_label_opros.Text = "";
+            });
         }
 
         /// <summary>
@@ -1344,6 +1402,8 @@ namespace HWork
                 MainSetting.DEVICES[MainSetting.Cur_Device].ADDRkor = new_addr;
 
                 // The selection is saved and restored because clearing Items resets it.
+                Program.HW_Form1.Invoke((MethodInvoker)delegate
+                {
                 int selected = Program.HW_Form1.list_net_device.SelectedIndex;
                 Program.HW_Form1.list_net_device.Items.Clear();
 
@@ -1364,6 +1424,7 @@ namespace HWork
                 }
 
                 Program.HW_Form1.list_net_device.SelectedIndex = selected;
+                });
             }
         }
 

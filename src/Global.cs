@@ -338,7 +338,11 @@ namespace HWork
 				INI.Device_Model_Codes(MainSetting.DEVICES[Num_device].dev_manufactur,
 										MainSetting.DEVICES[Num_device].dev_type);
 
+			// Called by the command thread (the search): the list is written on the UI thread.
+			Program.HW_Form1.Invoke((MethodInvoker)delegate
+			{
 			Program.HW_Form1.list_net_device.Items.Add(BufItem);
+			});
 			MainSetting.DEVICES[Num_device].ADDRkor_ID = BufItem;
 
 			MainSetting.Num_Device++;
