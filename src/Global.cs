@@ -1571,9 +1571,19 @@ namespace HWork
 
 				swriter.Close();
 				fstream.Close();
-				// After a successful write, the log viewer is refreshed if it is open.
-				if(Program.HW_Form1.HW_ViewLog != null)
-					Program.HW_Form1.HW_ViewLog.LogRefresh();
+				// After a successful write, the log viewer is refreshed if it is open: on the UI
+				// thread, where it is drawn, and once for the frames written while a refresh
+				// waits there, since each refresh reloads the whole log.
+				if(!LogRefreshWaits)
+				{
+					LogRefreshWaits = true;
+					Program.HW_Form1.BeginInvoke((MethodInvoker)delegate
+					{
+						LogRefreshWaits = false;
+						if(Program.HW_Form1.HW_ViewLog != null && Program.HW_Form1.HW_ViewLog.Visible)
+							Program.HW_Form1.HW_ViewLog.LogRefresh();
+					});
+				}
 			}
 			catch
 			{
@@ -1585,5 +1595,6 @@ namespace HWork
 			}
 		}
 		static readonly object LogLock = new object();
+		static bool LogRefreshWaits;
 	}
 }

@@ -40,7 +40,8 @@ namespace HWork
             this.out_log.Clear();
             if (!File.Exists(MainSetting.LogFN))
                 return;
-            StreamReader streamReader = new StreamReader(MainSetting.LogFN);
+            // Shared with the writes of Global.SaveLogFile, which go on on the command thread.
+            StreamReader streamReader = new StreamReader(new FileStream(MainSetting.LogFN, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
             string str = streamReader.ReadToEnd();
             this.out_log.Text = str;
             if (this.out_log.TextLength > 0)
@@ -144,6 +145,9 @@ namespace HWork
             this.menu_save.Size = new Size(23, 22);
             this.menu_save.Text = "Сохранить как...";
             this.menu_save.Click += new EventHandler(this.menu_save_Click);
+            // Mono lays the buttons out wider than the strip's 64 px and would put this one in
+            // the overflow, whose menu it leaves empty.
+            this.menu_save.Overflow = ToolStripItemOverflow.Never;
             this.savefile.DefaultExt = "*.txt";
             this.savefile.FileName = "log.txt";
             this.AutoScaleDimensions = new SizeF(6f, 13f);

@@ -402,10 +402,35 @@ namespace HWork.Tests
             Until(() => F.HW_ViewLog != null && F.HW_ViewLog.Visible);
             TextBox shown = Get<TextBox>(F.HW_ViewLog, "out_log");
             Until(() => shown.Text.Contains("Size = "));
-            F.HW_ViewLog.Invoke((Action)(() => Get<ToolStripButton>(F.HW_ViewLog, "menu_new").PerformClick()));
+            ToolStripButton clear = Get<ToolStripButton>(F.HW_ViewLog, "menu_new");
+            F.HW_ViewLog.Invoke((Action)(() => clear.PerformClick()));
             Assert.Equal("", shown.Text);
             Assert.False(File.Exists(MainSetting.LogFN));
+
+            // The open viewer shows the new entries: the request, the write's mark and the reply.
+            Command(2);
+            Until(() => shown.Text.Split(new[] { "Size = " }, StringSplitOptions.None).Length == 4);
+
+            // Сохранить как… stands on the strip beside Очистить and writes the shown text.
+            ToolStripButton save = Get<ToolStripButton>(F.HW_ViewLog, "menu_save");
+            Assert.True(save.Bounds.Left >= clear.Bounds.Right);
+            string copy = Path.Combine(Path.GetTempPath(), "hwork-log-copy.txt");
+            File.Delete(copy);
+            F.HW_ViewLog.BeginInvoke((Action)(() => save.PerformClick()));
+            Form d = Dialog(f => f.Text == "Save As");
+            ComboBox name = (ComboBox)Find(d, c => c is ComboBox && c.Text == "log.txt");
+            d.Invoke((Action)(() => name.Text = copy));
+            Press(d, "Save");
+            Until(() => File.Exists(copy) && new FileInfo(copy).Length > 0);
+            Assert.Equal(shown.Text + Environment.NewLine, File.ReadAllText(copy));
+            File.Delete(copy);
+
+            // A closed viewer is no longer reloaded.
+            string last = shown.Text;
             Ui(() => F.HW_ViewLog.Close());
+            Command(2);
+            Ui(() => { });
+            Assert.Equal(last, shown.Text);
         }
 
         [Fact]
