@@ -1594,7 +1594,7 @@ namespace HWork
 			}
 			}
 		}
-		static readonly object LogLock = new object();
+		public static readonly object LogLock = new object();
 		static bool LogRefreshWaits;
 	}
 }

@@ -40,14 +40,18 @@ namespace HWork
             this.out_log.Clear();
             if (!File.Exists(MainSetting.LogFN))
                 return;
-            // Shared with the writes of Global.SaveLogFile, which go on on the command thread.
-            StreamReader streamReader = new StreamReader(new FileStream(MainSetting.LogFN, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
-            string str = streamReader.ReadToEnd();
+            string str;
+            // Read under the lock of Global.SaveLogFile, as the command thread appends meanwhile.
+            lock (Global.LogLock)
+            {
+            StreamReader streamReader = new StreamReader(MainSetting.LogFN);
+            str = streamReader.ReadToEnd();
+            streamReader.Close();
+            }
             this.out_log.Text = str;
             if (this.out_log.TextLength > 0)
                 this.out_log.Select(this.out_log.TextLength - 1, 1);
             this.out_log.ScrollToCaret();
-            streamReader.Close();
         }
 
         private void menu_new_Click(object sender, EventArgs e)

@@ -194,6 +194,14 @@ namespace HWork.Tests
         }
 
         /// <summary>
+        /// Reads HWork.log as the log viewer does, between the program's writes.
+        /// </summary>
+        public static string Log()
+        {
+            lock (Global.LogLock) return File.ReadAllText(MainSetting.LogFN);
+        }
+
+        /// <summary>
         /// Queues one command for the current device as the program's procedures do, and waits.
         /// </summary>
         public static void Command(int code)
