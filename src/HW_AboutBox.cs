@@ -23,7 +23,7 @@ namespace HWork
         {
             this.label_text = new Label();
             this.label_text.Location = new Point(12, 12);
-            this.label_text.Size = new Size(268, 80);
+            this.label_text.AutoSize = true;
             this.label_text.Name = "label_text";
             this.but_ok = new Button();
             this.but_ok.Text = "OK";

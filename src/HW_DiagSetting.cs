@@ -61,7 +61,7 @@ namespace HWork
             Label l = new Label();
             l.Text = label;
             l.Location = new Point(12, 15 + row * 27);
-            l.Size = new Size(170, 13);
+            l.AutoSize = true;
             TextBox t = new TextBox();
             t.Location = new Point(190, 12 + row * 27);
             t.Size = new Size(width, 20);

@@ -69,14 +69,14 @@ namespace HWork
             this.but_ok = new Button();
             this.but_close = new Button();
             this.label_name.Location = new Point(12, 15);
-            this.label_name.Size = new Size(120, 13);
+            this.label_name.AutoSize = true;
             this.label_name.Name = "label_name";
             this.text_value.Location = new Point(138, 12);
             this.text_value.Size = new Size(100, 20);
             this.text_value.ReadOnly = true;
             this.text_value.Name = "text_value";
             this.label_units.Location = new Point(244, 15);
-            this.label_units.Size = new Size(60, 13);
+            this.label_units.AutoSize = true;
             this.label_units.Name = "label_units";
             this.but_ok.DialogResult = DialogResult.OK;
             this.but_ok.Location = new Point(72, 48);

@@ -53,7 +53,7 @@ namespace HWork
             Label l = new Label();
             l.Text = label;
             l.Location = new Point(12, 15 + row * 27);
-            l.Size = new Size(200, 13);
+            l.AutoSize = true;
             NumericUpDown n = new NumericUpDown();
             n.Minimum = min;
             n.Maximum = max;
@@ -69,7 +69,7 @@ namespace HWork
             Label label_port = new Label();
             label_port.Text = "Последовательный порт:";
             label_port.Location = new Point(12, 15);
-            label_port.Size = new Size(200, 13);
+            label_port.AutoSize = true;
             this.text_port = new TextBox();
             this.text_port.Location = new Point(220, 12);
             this.text_port.Size = new Size(120, 20);

@@ -263,7 +263,7 @@ namespace HWork.Tests
             Assert.Equal("Аналоговый выход в рабочем состоянии", MsgBox());
             Idle();
             Assert.True(F.Enabled);
-            Assert.Contains("2D04" + string.Concat(Global.ToFloatHART(4.02f).Select(Global.ToHEX)), File.ReadAllText(MainSetting.LogFN));
+            Assert.Contains("2D04" + string.Concat(Global.ToFloatHART(4.02f).Select(Global.ToHEX)), Log());
         }
 
         [Fact]
@@ -395,7 +395,7 @@ namespace HWork.Tests
         public void J17_The_log_holds_each_frame_and_is_shown_and_cleared()
         {
             Command(2);
-            string log = File.ReadAllText(MainSetting.LogFN);
+            string log = Log();
             Assert.Contains(" - Write to " + MainSetting.SerialPort_Name, log);
             Assert.Contains(" - Read from " + MainSetting.SerialPort_Name, log);
             Click(Get<ToolStripMenuItem>(F, "menu_nast_viewlog"));
@@ -439,7 +439,7 @@ namespace HWork.Tests
             Click(Get<ToolStripMenuItem>(F, "menu_about"));
             Form d = Dialog(f => f is HW_AboutBox);
             string text = Find(d, c => c.Name == "label_text").Text;
-            Assert.Contains("HWork", text);
+            Assert.Contains("HWork\nВерсия 1.0.0\n", text);
             Assert.Contains("ООО \"Пример\"", text);
             Press(d, "OK");
         }
