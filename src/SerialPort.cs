@@ -96,8 +96,11 @@ namespace HWork
                 // Ожидание ответа
                 DateTime last = DateTime.Now;
                 int timeout = MainSetting.AnswerTimeout;
-                while (OpenYes && (DateTime.Now - last).TotalMilliseconds < timeout)
+                while (OpenYes)
                 {
+                    // The time is taken before the line is looked at, so bytes that came while
+                    // this thread was held up (a busy machine, the collector) are still read.
+                    bool late = (DateTime.Now - last).TotalMilliseconds >= timeout;
                     int n = Port.GetReceivedByteCount() > 0 ? Port.Read(ref buf, buf.Length) : 0;
                     if (n > 0)
                     {
@@ -108,6 +111,8 @@ namespace HWork
                         // After the first byte the reply ends with a gap.
                         timeout = MainSetting.GapTimeout;
                     }
+                    else if (late)
+                        break;
                     else
                         Thread.Sleep(1);
                 }

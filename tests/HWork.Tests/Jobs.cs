@@ -41,35 +41,32 @@ namespace HWork.Tests
             d.Invoke((Action)(() =>
             {
                 Get<TextBox>(d, "text_port").Text = Port.Replace("/tmp/", "/tmp/./");
-                Get<NumericUpDown>(d, "num_answertimeout").Value = 150;
+                Get<NumericUpDown>(d, "num_answertimeout").Value = 1200;
             }));
             Press(d, "OK");
             Until(() => MainSetting.SerialPort_Name != Port && SerialPort.OpenYes);
             string[] ini = null;
             Until(() => (ini = File.ReadAllLines(Path.Combine(Dir, "HWork.ini"))).Length == 8 && ini[0] != Port);
             Assert.Equal(MainSetting.SerialPort_Name, ini[0]);
-            Assert.Equal("150", ini[2]);
-            Assert.Equal(150, MainSetting.AnswerTimeout);
+            Assert.Equal("1200", ini[2]);
+            Assert.Equal(1200, MainSetting.AnswerTimeout);
         }
 
         [Fact]
         public void J03_Search_lists_the_devices_and_a_second_press_stops_it()
         {
+            // The devices answer at poll addresses 1-3; the search is stopped on its way to 63
+            // (which, at the answer timeout per empty address, would take a minute).
             Click(F.but_net_search);
-            Until(() => CommandManager.RunWork == 0);
+            Until(() => F.list_net_device.Items.Count == 3);
+            Assert.Equal("Остановить опрос...", F.but_net_search.Text);
+            Click(F.but_net_search);
             Idle();
             Assert.Equal(3, MainSetting.Num_Device);
-            Assert.Equal(3, F.list_net_device.Items.Count);
             Assert.Equal("1 = 3A01001001=HARTDEV-5 pressure transmitter stand-in", F.list_net_device.Items[0]);
             Assert.Equal("2 = 3A01001002=HARTDEV-7 pressure transmitter stand-in", F.list_net_device.Items[1]);
-
-            Click(F.but_net_search);
-            Until(() => F.status_progress_opros.Value > 5);
-            Click(F.but_net_search);
-            Idle();
             Assert.Equal("Поиск устройств...", F.but_net_search.Text);
             Assert.Equal(0, F.status_progress_opros.Value);
-            Assert.Equal(3, MainSetting.Num_Device);
         }
 
         [Fact]
