@@ -406,7 +406,7 @@ namespace HWork.Tests
 
             // The open viewer shows the new entries: the request, the write's mark and the reply.
             Command(2);
-            Until(() => shown.Text.Split(new[] { "Size = " }, StringSplitOptions.None).Length == 4);
+            Until(() => shown.Text.Split(new[] { "Size = " }, StringSplitOptions.None).Length >= 4);
 
             // Сохранить как… stands on the strip beside Очистить and writes the shown text.
             ToolStripButton save = Get<ToolStripButton>(F.HW_ViewLog, "menu_save");

@@ -53,14 +53,14 @@ namespace HWork.Tests
             Until(() => File.Exists(Port));
 
             // The program's files beside it: the reference tables, the help and its settings
-            // (port, 3 decimals, answer 1000 ms as the program's default, gap 20 ms, no repeats,
+            // (port, 3 decimals, answer 1000 ms and 2 repeats as the program's defaults, gap 20 ms,
             // 5 preambles, repeat 5 ms, log on): on a busy machine a request was seen to take
-            // 500 ms through the pseudo-terminal.
+            // 500 ms through the pseudo-terminal, and now and then a reply came too late.
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             Directory.CreateDirectory(Path.Combine(Dir, "INI"));
             foreach (string f in Directory.GetFiles(Path.Combine(bin, "INI")))
                 File.Copy(f, Path.Combine(Dir, "INI", Path.GetFileName(f)), true);
-            File.WriteAllLines(Path.Combine(Dir, "HWork.ini"), new[] { Port, "3", "1000", "20", "0", "5", "5", "True" });
+            File.WriteAllLines(Path.Combine(Dir, "HWork.ini"), new[] { Port, "3", "1000", "20", "2", "5", "5", "True" });
 
             ui = new Thread(() => Application.Run(F));
             ui.SetApartmentState(ApartmentState.STA);
