@@ -8,9 +8,10 @@ namespace HWork
     /// <summary>
     /// Two cooperating threads share this class through static fields: Thread_CM runs a high-level
     /// procedure chosen by RunWork, and Thread_Command executes queued command codes from Commands
-    /// one at a time. Procedures enqueue by writing Commands[Commandsi] and incrementing Commandsi,
-    /// then poll Commandsi back to 0 to know the device answered. Both threads write the form
-    /// through Program.HW_Form1.Invoke: Mono's Windows Forms is not safe across threads.
+    /// one at a time. Procedures enqueue by writing Commands[Commandsi] and incrementing Commandsi
+    /// under CommandsLock, then poll Commandsi back to 0 to know the device answered. Both threads
+    /// write the form through Program.HW_Form1.Invoke: Mono's Windows Forms is not safe across
+    /// threads.
     /// </summary>
     public class CommandManager
     {
@@ -36,9 +37,14 @@ namespace HWork
         static public bool Stop;
         /// <summary>
         /// Busy flag. Procedures spin on it before writing the next queue slot so they do not
-        /// append while the executor is shifting the array.
+        /// append while the queue is nearly full.
         /// </summary>
         static public bool Work;
+        /// <summary>
+        /// Held for each append to Commands and Commandsi and for the executor's pop, so neither
+        /// overwrites the other's update.
+        /// </summary>
+        static public object CommandsLock = new object();
         /// <summary>
         /// Number of queued commands; also the next free index in Commands.
         /// </summary>
@@ -376,10 +382,12 @@ namespace HWork
                 Program.HW_Form1.status_SerialPort.Text = "Готов";
                 });
 
-                // Work stays true across the shift below so no procedure writes into Commands
-                // while entries are moving.
+                // Work stays true across the shift below, and the lock keeps a procedure's append
+                // from landing while entries are moving.
                 Work = true;
 
+                lock (CommandsLock)
+                {
                 if (!Stop)
                 {
                     // Pop the head: entries 1..n-1 move down one place. Example: [3,2] with
@@ -391,6 +399,7 @@ namespace HWork
                 }
                 else
                     Commandsi = 0;
+                }
 
                 Stop = false;
                 Work = false;
@@ -412,8 +421,11 @@ namespace HWork
             while (Work)
                 Thread.Sleep(1);
 
-            Commands[Commandsi] = 0;
-            Commandsi++;
+            lock (CommandsLock)
+            {
+                Commands[Commandsi] = 0;
+                Commandsi++;
+            }
 
             while (Commandsi != 0)
                 Thread.Sleep(1);
@@ -452,16 +464,22 @@ namespace HWork
             while (Work)
                 Thread.Sleep(1);
 
-            Commands[Commandsi] = 3;
-            Commandsi++;
+            lock (CommandsLock)
+            {
+                Commands[Commandsi] = 3;
+                Commandsi++;
+            }
 
             // Wait again before the second append; the executor may have started on command 3 in
             // the meantime.
             while (Work)
                 Thread.Sleep(1);
 
-            Commands[Commandsi] = 2;
-            Commandsi++;
+            lock (CommandsLock)
+            {
+                Commands[Commandsi] = 2;
+                Commandsi++;
+            }
 
             while (Commandsi != 0)
                 Thread.Sleep(1);
@@ -520,8 +538,11 @@ namespace HWork
             while (Work)
                 Thread.Sleep(1);
 
-            Commands[Commandsi] = 3;
-            Commandsi++;
+            lock (CommandsLock)
+            {
+                Commands[Commandsi] = 3;
+                Commandsi++;
+            }
 
             while (Commandsi != 0)
                 Thread.Sleep(1);
@@ -574,14 +595,20 @@ namespace HWork
                 while (Work)
                     Thread.Sleep(1);
 
-                Commands[Commandsi] = 1;
-                Commandsi++;
+                lock (CommandsLock)
+                {
+                    Commands[Commandsi] = 1;
+                    Commandsi++;
+                }
 
                 while (Work)
                     Thread.Sleep(1);
 
-                Commands[Commandsi] = 2;
-                Commandsi++;
+                lock (CommandsLock)
+                {
+                    Commands[Commandsi] = 2;
+                    Commandsi++;
+                }
 
                 while (Commandsi != 0)
                     Thread.Sleep(1);
@@ -634,14 +661,20 @@ namespace HWork
                 while (Work)
                     Thread.Sleep(1);
 
-                Commands[Commandsi] = 1;
-                Commandsi++;
+                lock (CommandsLock)
+                {
+                    Commands[Commandsi] = 1;
+                    Commandsi++;
+                }
 
                 while (Work)
                     Thread.Sleep(1);
 
-                Commands[Commandsi] = 2;
-                Commandsi++;
+                lock (CommandsLock)
+                {
+                    Commands[Commandsi] = 2;
+                    Commandsi++;
+                }
 
                 while (Commandsi != 0)
                     Thread.Sleep(1);
@@ -741,14 +774,20 @@ namespace HWork
                         while (Work)
                             Thread.Sleep(1);
 
-                        Commands[Commandsi] = 1;
-                        Commandsi++;
+                        lock (CommandsLock)
+                        {
+                            Commands[Commandsi] = 1;
+                            Commandsi++;
+                        }
 
                         while (Work)
                             Thread.Sleep(1);
 
-                        Commands[Commandsi] = 2;
-                        Commandsi++;
+                        lock (CommandsLock)
+                        {
+                            Commands[Commandsi] = 2;
+                            Commandsi++;
+                        }
 
                         while (Commandsi != 0)
                             Thread.Sleep(1);
@@ -828,14 +867,20 @@ namespace HWork
                 while (Work)
                     Thread.Sleep(1);
 
-                Commands[Commandsi] = 1;
-                Commandsi++;
+                lock (CommandsLock)
+                {
+                    Commands[Commandsi] = 1;
+                    Commandsi++;
+                }
 
                 while (Work)
                     Thread.Sleep(1);
 
-                Commands[Commandsi] = 3;
-                Commandsi++;
+                lock (CommandsLock)
+                {
+                    Commands[Commandsi] = 3;
+                    Commandsi++;
+                }
 
                 while (Commandsi != 0)
                     Thread.Sleep(1);
@@ -854,8 +899,11 @@ namespace HWork
                         while (Work)
                             Thread.Sleep(1);
 
-                        Commands[Commandsi] = 37;
-                        Commandsi++;
+                        lock (CommandsLock)
+                        {
+                            Commands[Commandsi] = 37;
+                            Commandsi++;
+                        }
 
                         while (Commandsi != 0)
                             Thread.Sleep(1);
@@ -879,14 +927,20 @@ namespace HWork
                 while (Work)
                     Thread.Sleep(1);
 
-                Commands[Commandsi] = 1;
-                Commandsi++;
+                lock (CommandsLock)
+                {
+                    Commands[Commandsi] = 1;
+                    Commandsi++;
+                }
 
                 while (Work)
                     Thread.Sleep(1);
 
-                Commands[Commandsi] = 3;
-                Commandsi++;
+                lock (CommandsLock)
+                {
+                    Commands[Commandsi] = 3;
+                    Commandsi++;
+                }
 
                 while (Commandsi != 0)
                     Thread.Sleep(1);
@@ -904,8 +958,11 @@ namespace HWork
                         while (Work)
                             Thread.Sleep(1);
 
-                        Commands[Commandsi] = 36;
-                        Commandsi++;
+                        lock (CommandsLock)
+                        {
+                            Commands[Commandsi] = 36;
+                            Commandsi++;
+                        }
 
                         while (Commandsi != 0)
                             Thread.Sleep(1);
@@ -927,9 +984,12 @@ namespace HWork
             while (Work)
                 Thread.Sleep(1);
 
-            Commands[Commandsi] = 40;
-            Commands_Param40 = (float)RunWork_Param;
-            Commandsi++;
+            lock (CommandsLock)
+            {
+                Commands[Commandsi] = 40;
+                Commands_Param40 = (float)RunWork_Param;
+                Commandsi++;
+            }
 
             while (Commandsi != 0)
                 Thread.Sleep(1);
@@ -944,8 +1004,11 @@ namespace HWork
                 while (Work)
                     Thread.Sleep(1);
 
-                Commands[Commandsi] = 2;
-                Commandsi++;
+                lock (CommandsLock)
+                {
+                    Commands[Commandsi] = 2;
+                    Commandsi++;
+                }
 
                 while (Commandsi != 0)
                     Thread.Sleep(1);
@@ -961,11 +1024,14 @@ namespace HWork
                     while (Work)
                         Thread.Sleep(1);
 
-                    Commands[Commandsi] = 40;
-                    // Value 0 releases the fixed current; Command_Func_40 shows a separate message
-                    // for 0.
-                    Commands_Param40 = 0; // Выход в рабочее состояние
-                    Commandsi++;    
+                    lock (CommandsLock)
+                    {
+                        Commands[Commandsi] = 40;
+                        // Value 0 releases the fixed current; Command_Func_40 shows a separate message
+                        // for 0.
+                        Commands_Param40 = 0; // Выход в рабочее состояние
+                        Commandsi++;
+                    }
 
                     while (Commandsi != 0)
                         Thread.Sleep(1);
@@ -1000,9 +1066,12 @@ namespace HWork
                 while (Work)
                     Thread.Sleep(1);
 
-                Commands[Commandsi] = 40;
-                Commands_Param40 = Convert.ToSingle(I_Value);
-                Commandsi++;
+                lock (CommandsLock)
+                {
+                    Commands[Commandsi] = 40;
+                    Commands_Param40 = Convert.ToSingle(I_Value);
+                    Commandsi++;
+                }
 
                 while (Commandsi != 0)
                     Thread.Sleep(1);
@@ -1035,13 +1104,16 @@ namespace HWork
                     while (Work)
                         Thread.Sleep(1);
 
-                    if (I_Value == 4)
-                        Commands[Commandsi] = 45;
-                    else
-                        Commands[Commandsi] = 46;
+                    lock (CommandsLock)
+                    {
+                        if (I_Value == 4)
+                            Commands[Commandsi] = 45;
+                        else
+                            Commands[Commandsi] = 46;
 
-                    Commands_Param45_46 = F_Value;
-                    Commandsi++;
+                        Commands_Param45_46 = F_Value;
+                        Commandsi++;
+                    }
                 }
 
                 // The trim command and the release are queued back to back and run in that order
@@ -1049,9 +1121,12 @@ namespace HWork
                 while (Work)
                     Thread.Sleep(1);
 
-                Commands[Commandsi] = 40;
-                Commands_Param40 = 0;
-                Commandsi++;
+                lock (CommandsLock)
+                {
+                    Commands[Commandsi] = 40;
+                    Commands_Param40 = 0;
+                    Commandsi++;
+                }
 
                 while (Commandsi != 0)
                     Thread.Sleep(1);
@@ -1068,9 +1143,12 @@ namespace HWork
                 while (Work)
                     Thread.Sleep(1);
 
-                Commands[Commandsi] = 40;
-                Commands_Param40 = 0;
-                Commandsi++;
+                lock (CommandsLock)
+                {
+                    Commands[Commandsi] = 40;
+                    Commands_Param40 = 0;
+                    Commandsi++;
+                }
 
                 while (Commandsi != 0)
                     Thread.Sleep(1);
@@ -1093,8 +1171,11 @@ namespace HWork
             while (Work)
                 Thread.Sleep(1);
 
-            Commands[Commandsi] = 43;
-            Commandsi++;
+            lock (CommandsLock)
+            {
+                Commands[Commandsi] = 43;
+                Commandsi++;
+            }
 
             while (Commandsi != 0)
                 Thread.Sleep(1);
@@ -1114,12 +1195,15 @@ namespace HWork
             while (Work)
                 Thread.Sleep(1);
 
-            Commands[Commandsi] = 131;
-            // V1_Units comes from the last successful read of the primary variable; if none has
-            // occurred it holds whatever value it had before.
-            Commands_Param131_1 = MainSetting.PROCESS.V1_Units;
-            Commands_Param131_2 = (float)RunWork_Param;
-            Commandsi++;
+            lock (CommandsLock)
+            {
+                Commands[Commandsi] = 131;
+                // V1_Units comes from the last successful read of the primary variable; if none has
+                // occurred it holds whatever value it had before.
+                Commands_Param131_1 = MainSetting.PROCESS.V1_Units;
+                Commands_Param131_2 = (float)RunWork_Param;
+                Commandsi++;
+            }
 
             while (Commandsi != 0)
                 Thread.Sleep(1);
@@ -1137,10 +1221,13 @@ namespace HWork
             while (Work)
                 Thread.Sleep(1);
 
-            Commands[Commandsi] = 130;
-            Commands_Param130_1 = MainSetting.PROCESS.V1_Units;
-            Commands_Param130_2 = (float)RunWork_Param;
-            Commandsi++;
+            lock (CommandsLock)
+            {
+                Commands[Commandsi] = 130;
+                Commands_Param130_1 = MainSetting.PROCESS.V1_Units;
+                Commands_Param130_2 = (float)RunWork_Param;
+                Commandsi++;
+            }
 
             while (Commandsi != 0)
                 Thread.Sleep(1);

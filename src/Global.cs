@@ -414,13 +414,19 @@ namespace HWork
 
 			// Codes 2 and 3 are queued after the info grid is filled, and nothing waits for their
 			// replies before the tabs are shown.
-			CommandManager.Commands[CommandManager.Commandsi] = 2;
-			CommandManager.Commandsi++;
+			lock(CommandManager.CommandsLock)
+			{
+				CommandManager.Commands[CommandManager.Commandsi] = 2;
+				CommandManager.Commandsi++;
+			}
 
 			while(CommandManager.Work) Thread.Sleep(1);
 				
-			CommandManager.Commands[CommandManager.Commandsi] = 3;
-			CommandManager.Commandsi++;
+			lock(CommandManager.CommandsLock)
+			{
+				CommandManager.Commands[CommandManager.Commandsi] = 3;
+				CommandManager.Commandsi++;
+			}
 
 			Program.HW_Form1.Invoke((MethodInvoker)delegate
 			{
@@ -662,55 +668,76 @@ namespace HWork
 		public static void HRead_Tag_Date_Descript()
 		{
 			while(CommandManager.Work) Thread.Sleep(1);
-			// Queues read command 13. The spin means Commands is written only while Work is false.
+			// Queues read command 13, once Work is false, under the queue's lock.
 			// Nothing waits for the reply; FillingFlap(13) shows the result later.
-			CommandManager.Commands[CommandManager.Commandsi] = 13;
-			CommandManager.Commandsi++;
+			lock(CommandManager.CommandsLock)
+			{
+				CommandManager.Commands[CommandManager.Commandsi] = 13;
+				CommandManager.Commandsi++;
+			}
 		}
 
 		public static void HRead_Message()
 		{
 			while(CommandManager.Work) Thread.Sleep(1);
 			// Same queuing pattern for the message read, command 12.
-			CommandManager.Commands[CommandManager.Commandsi] = 12;
-			CommandManager.Commandsi++;
+			lock(CommandManager.CommandsLock)
+			{
+				CommandManager.Commands[CommandManager.Commandsi] = 12;
+				CommandManager.Commandsi++;
+			}
 		}
 
 		public static void HRead_SensorInfo()
 		{
 			while(CommandManager.Work) Thread.Sleep(1);
 			// Same queuing pattern for the sensor read, command 14.
-			CommandManager.Commands[CommandManager.Commandsi] = 14;
-			CommandManager.Commandsi++;
+			lock(CommandManager.CommandsLock)
+			{
+				CommandManager.Commands[CommandManager.Commandsi] = 14;
+				CommandManager.Commandsi++;
+			}
 		}
 
 		public static void HRead_OutputInfo()
 		{
 			while(CommandManager.Work) Thread.Sleep(1);
 			// Same queuing pattern for the output settings read, command 15.
-			CommandManager.Commands[CommandManager.Commandsi] = 15;
-			CommandManager.Commandsi++;
+			lock(CommandManager.CommandsLock)
+			{
+				CommandManager.Commands[CommandManager.Commandsi] = 15;
+				CommandManager.Commandsi++;
+			}
 		}
 
 		public static void HRead_AssemblyNumber()
 		{
 			while(CommandManager.Work) Thread.Sleep(1);
 			// Same queuing pattern for the assembly number read, command 16.
-			CommandManager.Commands[CommandManager.Commandsi] = 16;
-			CommandManager.Commandsi++;
+			lock(CommandManager.CommandsLock)
+			{
+				CommandManager.Commands[CommandManager.Commandsi] = 16;
+				CommandManager.Commandsi++;
+			}
 		}
 
 		public static void HRead_Diagnos()
 		{
 			while(CommandManager.Work) Thread.Sleep(1);
 			// Two commands, 41 then 48, each queued only after Work has dropped again.
-			CommandManager.Commands[CommandManager.Commandsi] = 41;
-			CommandManager.Commandsi++;
+			lock(CommandManager.CommandsLock)
+			{
+				CommandManager.Commands[CommandManager.Commandsi] = 41;
+				CommandManager.Commandsi++;
+			}
 
 			while(CommandManager.Work) Thread.Sleep(1);
 			
-			CommandManager.Commands[CommandManager.Commandsi] = 48;
-			CommandManager.Commandsi++;
+			lock(CommandManager.CommandsLock)
+			{
+				CommandManager.Commands[CommandManager.Commandsi] = 48;
+				CommandManager.Commandsi++;
+			}
 		}
 
         public static void HWrite_Changed()
@@ -726,8 +753,11 @@ namespace HWork
 				// VarCategories[0] inside GetUnitsValue.
 				CommandManager.Commands_Param44 = GetUnitsValue(1, 
 											Program.HW_Form1.combo_nast_sig_per1.SelectedIndex);
-				CommandManager.Commands[CommandManager.Commandsi] = 44;
-				CommandManager.Commandsi++;
+				lock(CommandManager.CommandsLock)
+				{
+					CommandManager.Commands[CommandManager.Commandsi] = 44;
+					CommandManager.Commandsi++;
+				}
 			}
 
 			if(Changed.combo_nast_sig_per2)
@@ -748,8 +778,11 @@ namespace HWork
 				// Converts the selected combo index back to its transfer function code.
 				CommandManager.Commands_Param47 = GetTransferFuncValue(
 										Program.HW_Form1.combo_nast_sig_perfunc.SelectedIndex);
-				CommandManager.Commands[CommandManager.Commandsi] = 47;
-				CommandManager.Commandsi++;
+				lock(CommandManager.CommandsLock)
+				{
+					CommandManager.Commands[CommandManager.Commandsi] = 47;
+					CommandManager.Commandsi++;
+				}
 			}
 
 			if(Changed.combo_nast_sig_sigavar)
@@ -765,8 +798,11 @@ namespace HWork
 				CommandManager.Commands_Param18_1 = Program.HW_Form1.text_nast_param_tag.Text;
 				CommandManager.Commands_Param18_2 = Program.HW_Form1.text_nast_param_descript.Text;
 				CommandManager.Commands_Param18_3 = Program.HW_Form1.text_nast_param_date.Text;
-				CommandManager.Commands[CommandManager.Commandsi] = 18;
-				CommandManager.Commandsi++;
+				lock(CommandManager.CommandsLock)
+				{
+					CommandManager.Commands[CommandManager.Commandsi] = 18;
+					CommandManager.Commandsi++;
+				}
 			}
 
 			if(Changed.text_nast_param_descript)
@@ -775,8 +811,11 @@ namespace HWork
 				CommandManager.Commands_Param18_1 = Program.HW_Form1.text_nast_param_tag.Text;
 				CommandManager.Commands_Param18_2 = Program.HW_Form1.text_nast_param_descript.Text;
 				CommandManager.Commands_Param18_3 = Program.HW_Form1.text_nast_param_date.Text;
-				CommandManager.Commands[CommandManager.Commandsi] = 18;
-				CommandManager.Commandsi++;
+				lock(CommandManager.CommandsLock)
+				{
+					CommandManager.Commands[CommandManager.Commandsi] = 18;
+					CommandManager.Commandsi++;
+				}
 			}
 
 			if(Changed.text_nast_param_message)
@@ -784,16 +823,22 @@ namespace HWork
 				while(CommandManager.Work) Thread.Sleep(1);
 				// Message text for command 17; it is taken as typed and encoded elsewhere.
 				CommandManager.Commands_Param17 = Program.HW_Form1.text_nast_param_message.Text;
-				CommandManager.Commands[CommandManager.Commandsi] = 17;
-				CommandManager.Commandsi++;
+				lock(CommandManager.CommandsLock)
+				{
+					CommandManager.Commands[CommandManager.Commandsi] = 17;
+					CommandManager.Commandsi++;
+				}
 			}
 
 			if(Changed.text_nast_param_number)
 			{
 				while(CommandManager.Work) Thread.Sleep(1);
 				CommandManager.Commands_Param19 = Program.HW_Form1.text_nast_param_number.Text;
-				CommandManager.Commands[CommandManager.Commandsi] = 19;
-				CommandManager.Commandsi++;
+				lock(CommandManager.CommandsLock)
+				{
+					CommandManager.Commands[CommandManager.Commandsi] = 19;
+					CommandManager.Commandsi++;
+				}
 			}
 
 			if(Changed.text_nast_param_tag)
@@ -802,8 +847,11 @@ namespace HWork
 				CommandManager.Commands_Param18_1 = Program.HW_Form1.text_nast_param_tag.Text;
 				CommandManager.Commands_Param18_2 = Program.HW_Form1.text_nast_param_descript.Text;
 				CommandManager.Commands_Param18_3 = Program.HW_Form1.text_nast_param_date.Text;
-				CommandManager.Commands[CommandManager.Commandsi] = 18;
-				CommandManager.Commandsi++;
+				lock(CommandManager.CommandsLock)
+				{
+					CommandManager.Commands[CommandManager.Commandsi] = 18;
+					CommandManager.Commandsi++;
+				}
 			}
 
 			if(Changed.text_nast_sig_timeusred)
@@ -811,8 +859,11 @@ namespace HWork
 				while(CommandManager.Work) Thread.Sleep(1);
 				// Damping is passed as raw text.
 				CommandManager.Commands_Param34 = Program.HW_Form1.text_nast_sig_timeusred.Text;
-				CommandManager.Commands[CommandManager.Commandsi] = 34;
-				CommandManager.Commandsi++;
+				lock(CommandManager.CommandsLock)
+				{
+					CommandManager.Commands[CommandManager.Commandsi] = 34;
+					CommandManager.Commandsi++;
+				}
 			}
 
 			if(Changed.text_nast_sig_ngd)
@@ -824,8 +875,11 @@ namespace HWork
 				CommandManager.Commands_Param35_1 = MainSetting.DEVICES[MainSetting.Cur_Device].OUTPUT.pv_units.ToString();
 				CommandManager.Commands_Param35_2 = Program.HW_Form1.text_nast_sig_vgd.Text;
 				CommandManager.Commands_Param35_3 = Program.HW_Form1.text_nast_sig_ngd.Text;
-				CommandManager.Commands[CommandManager.Commandsi] = 35;
-				CommandManager.Commandsi++;
+				lock(CommandManager.CommandsLock)
+				{
+					CommandManager.Commands[CommandManager.Commandsi] = 35;
+					CommandManager.Commandsi++;
+				}
 			}
 
 			if(Changed.text_nast_sig_vgd)
@@ -834,8 +888,11 @@ namespace HWork
 				CommandManager.Commands_Param35_1 = MainSetting.DEVICES[MainSetting.Cur_Device].OUTPUT.pv_units.ToString();
 				CommandManager.Commands_Param35_2 = Program.HW_Form1.text_nast_sig_vgd.Text;
 				CommandManager.Commands_Param35_3 = Program.HW_Form1.text_nast_sig_ngd.Text;
-				CommandManager.Commands[CommandManager.Commandsi] = 35;
-				CommandManager.Commandsi++;
+				lock(CommandManager.CommandsLock)
+				{
+					CommandManager.Commands[CommandManager.Commandsi] = 35;
+					CommandManager.Commandsi++;
+				}
 			}
 
 			// Подтверждение изменений

@@ -279,8 +279,11 @@ namespace HWork
             {
                 while (CommandManager.Work)
                     System.Threading.Thread.Sleep(1);
-                CommandManager.Commands[CommandManager.Commandsi] = 42;
-                CommandManager.Commandsi++;
+                lock (CommandManager.CommandsLock)
+                {
+                    CommandManager.Commands[CommandManager.Commandsi] = 42;
+                    CommandManager.Commandsi++;
+                }
             }
             else
                 MessageBox.Show("Завершите другие опросы", "HWork");
@@ -295,8 +298,11 @@ namespace HWork
             {
                 while (CommandManager.Work)
                     System.Threading.Thread.Sleep(1);
-                CommandManager.Commands[CommandManager.Commandsi] = 38;
-                CommandManager.Commandsi++;
+                lock (CommandManager.CommandsLock)
+                {
+                    CommandManager.Commands[CommandManager.Commandsi] = 38;
+                    CommandManager.Commandsi++;
+                }
             }
             else
                 MessageBox.Show("Завершите другие опросы", "HWork");
@@ -319,9 +325,12 @@ namespace HWork
                     num_pre = System.Convert.ToByte(num);
                     while (CommandManager.Work)
                         System.Threading.Thread.Sleep(1);
-                    CommandManager.Commands[CommandManager.Commandsi] = 59;
-                    CommandManager.Commands_Param59 = num_pre;
-                    CommandManager.Commandsi++;
+                    lock (CommandManager.CommandsLock)
+                    {
+                        CommandManager.Commands[CommandManager.Commandsi] = 59;
+                        CommandManager.Commands_Param59 = num_pre;
+                        CommandManager.Commandsi++;
+                    }
                 }
                 catch
                 {
@@ -456,8 +465,11 @@ namespace HWork
             {
                 while (CommandManager.Work)
                     System.Threading.Thread.Sleep(1);
-                CommandManager.Commands[CommandManager.Commandsi] = 129;
-                CommandManager.Commandsi++;
+                lock (CommandManager.CommandsLock)
+                {
+                    CommandManager.Commands[CommandManager.Commandsi] = 129;
+                    CommandManager.Commandsi++;
+                }
             }
             else
                 MessageBox.Show("Завершите другие опросы", "HWork");

@@ -345,9 +345,12 @@ namespace HWork
          while (CommandManager.Work != false) Thread.Sleep(1); //команда должны неспешно завершиться
          // Command 6 is queued with its parameter written before Commandsi is advanced, so the
          // worker never sees the slot without its address. No bound is checked on Commandsi here.
-         CommandManager.Commands[CommandManager.Commandsi] = 6; //новый адрес
-         CommandManager.Commands_Param6 = newaddr;
-         CommandManager.Commandsi++;     
+         lock (CommandManager.CommandsLock)
+         {
+             CommandManager.Commands[CommandManager.Commandsi] = 6; //новый адрес
+             CommandManager.Commands_Param6 = newaddr;
+             CommandManager.Commandsi++;
+         }
       }       catch { Global.MessageBox("Неправильно введен адрес", "HWork"); }
       }
       #endregion

@@ -209,8 +209,11 @@ namespace HWork.Tests
         public static void Command(int code)
         {
             while (CommandManager.Work) Thread.Sleep(1);
-            CommandManager.Commands[CommandManager.Commandsi] = code;
-            CommandManager.Commandsi++;
+            lock (CommandManager.CommandsLock)
+            {
+                CommandManager.Commands[CommandManager.Commandsi] = code;
+                CommandManager.Commandsi++;
+            }
             Idle();
         }
     }
