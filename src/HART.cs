@@ -197,9 +197,11 @@ namespace HWork
 				return false;
 			}
 			// Command 31 marks an extended command. The real two-byte code sits after the status
-			// bytes, so those two bytes come off KOL before the data length is worked out.
+			// bytes, so those two bytes come off KOL before the data length is worked out; a count
+			// below 2 would wrap round in the byte.
 			if(HIN.COMMAND[0] == 31)
 			{// расширенный набор команд
+				if(HIN.KOL < 2) return false;
 				HIN.COMMAND[0] = SerialPort.ReadBuffer[NumRB];
 				HIN.COMMAND[1] = SerialPort.ReadBuffer[NumRB+1];
 				HIN.COMMANDi = 2;
@@ -231,8 +233,8 @@ namespace HWork
 
 			HIN.KS = SerialPort.ReadBuffer[NumRB];// контрольная сумма
 
-			// The checksum is rebuilt from the parsed fields in frame order: start, address,
-			// command, count, status, data.
+			// The checksum is rebuilt from the parsed fields: start, address, command, count,
+			// status, data; an extended reply also has the 31 and its count as sent.
 			bufKS = 0;
 			bufKS ^= HIN.START;
 			for(i = 0; i < HIN.ADDRi; i++)
@@ -243,7 +245,8 @@ namespace HWork
 			{
 				bufKS ^= HIN.COMMAND[i];
 			}
-			bufKS ^= HIN.KOL;
+			if(HIN.COMMANDi == 2) bufKS ^= (byte)(31 ^ (HIN.KOL + 2));
+			else bufKS ^= HIN.KOL;
 			bufKS ^= HIN.STATUS[0];
 			bufKS ^= HIN.STATUS[1];
 			for(i = 0; i < HIN.DATAi; i++)

@@ -91,6 +91,17 @@ namespace HWork.Tests
 
             Reply(0x07, 0x81, 1, 2, 0, 0);
             Assert.False(Call("HDecoding"));
+
+            // Extended: 31, a count of the status, the two code bytes and the data, then the code.
+            Reply(0x06, 0x81, 31, 5, 0, 0, 0x02, 0x10, 9);
+            Assert.True(Call("HDecoding"));
+            Assert.Equal(new byte[] { 0x02, 0x10 }, HART.HIN.COMMAND);
+            Assert.Equal(1, HART.HIN.DATAi);
+            Assert.Equal(9, HART.HIN.DATA[0]);
+
+            // A count too small for an extended reply, with line noise after it.
+            Reply(0x06, 0x81, 31, 1, 0, 0, 0x02, 0x10, 0, 0);
+            Assert.False(Call("HDecoding"));
         }
 
         [Fact]
