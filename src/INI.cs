@@ -69,8 +69,6 @@ namespace HWork
                 while (true)
                 {
                     curst = INIFile.Peek();
-                    // The reader is closed only in the catch block; every normal return leaves it
-                    // open.
                     if (curst == -1) return "NoNamed";
                     curchar = Convert.ToChar(curst);
                     // Peeking at the first character tells section headers apart from other lines
@@ -104,8 +102,11 @@ namespace HWork
             }
             catch
             {
-                INIFile.Close();
                 return "Error";
+            }
+            finally
+            {
+                INIFile.Close();
             }
         }
 
@@ -139,8 +140,11 @@ namespace HWork
             }
             catch
             {
-                INIFile.Close();
                 return "Error";
+            }
+            finally
+            {
+                INIFile.Close();
             }
         }
 
@@ -169,8 +173,11 @@ namespace HWork
             }
             catch
             {
-                INIFile.Close();
                 return "Error";
+            }
+            finally
+            {
+                INIFile.Close();
             }
         }
 
@@ -227,8 +234,11 @@ namespace HWork
             }
             catch
             {
-                INIFile.Close();
                 return "Error";
+            }
+            finally
+            {
+                INIFile.Close();
             }
         }
 
@@ -289,6 +299,10 @@ namespace HWork
             catch
             {
                 MainSetting.VarCategories[indvar].Clear();
+            }
+            finally
+            {
+                INIFile.Close();
             }
         }
 
@@ -362,6 +376,10 @@ namespace HWork
             {
                 MainSetting.TransferFunc.Clear();
             }
+            finally
+            {
+                INIFile.Close();
+            }
         }
 
         private static string Transfer_Function_Codes(byte ind)
@@ -388,8 +406,11 @@ namespace HWork
             }
             catch
             {
-                INIFile.Close();
                 return "Error";
+            }
+            finally
+            {
+                INIFile.Close();
             }
         }
 
@@ -421,8 +442,11 @@ namespace HWork
             }
             catch
             {
-                INIFile.Close();
                 return "Error";
+            }
+            finally
+            {
+                INIFile.Close();
             }
         }
 
@@ -467,8 +491,11 @@ namespace HWork
             }
             catch
             {
-                INIFile.Close();
                 return "Error";
+            }
+            finally
+            {
+                INIFile.Close();
             }
         }
 
@@ -520,6 +547,10 @@ namespace HWork
                 // Any read error drops the items that were added before it, so nothing partial is
                 // left.
                 MainSetting.DiagItems.Clear();
+            }
+            finally
+            {
+                INIFile.Close();
             }
         }
 

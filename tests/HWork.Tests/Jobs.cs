@@ -84,6 +84,10 @@ namespace HWork.Tests
             Assert.Equal("250,000", F.text_nast_sig_vgd.Text);
             Assert.Equal(98, F.pageall.ItemSize.Width);
             Assert.Equal(F.list_net_device.Items[1], F.status_label_currentdevice.Text);
+
+            // The reference tables it read are closed again.
+            foreach (string table in Directory.GetFiles(Path.Combine(Dir, "INI")))
+                new FileStream(table, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
     
         [Fact]
