@@ -103,7 +103,9 @@ namespace HWork
                 Num_Attempt = Convert.ToInt32(file.ReadLine());
                 Num_Preamble = Convert.ToInt32(file.ReadLine());
                 Time_Repeat = Convert.ToInt32(file.ReadLine());
-                Use_LogFile = Convert.ToBoolean(file.ReadLine());
+                // Convert takes a missing line (null) for 0 or false; Parse refuses it, and a file
+                // cut short lacks this last line.
+                Use_LogFile = Boolean.Parse(file.ReadLine());
                 file.Close();
             }
             catch

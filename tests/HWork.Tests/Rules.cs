@@ -1,6 +1,6 @@
 /*
  * The rules the jobs rest on that need no serial line: HART frames, the conversions of Global,
- * and the INI lookups. A collection of its own, run while
+ * the settings file and the INI lookups. A collection of its own, run while
  * the program of the job tests is not running.
  */
 using System;
@@ -133,6 +133,24 @@ namespace HWork.Tests
             CommandManager.CurCommand = 40;
             Assert.Equal("Loop Current Not Active (Device in Multidrop Mode)", Global.GetNameError(0x0B));
             Assert.Equal("Команда 40, Неизвестная ошибка: 13", Global.GetNameError(0x0D));
+        }
+
+        [Fact]
+        public void A_settings_file_cut_short_gives_the_defaults()
+        {
+            string file = MainSetting.SettingFN = Path.Combine(Path.GetTempPath(), "hwork-short.ini");
+            File.WriteAllLines(file, new[] { "/dev/ttyS1", "2" });
+            try
+            {
+                MainSetting.Load();
+                Assert.Equal("COM1", MainSetting.SerialPort_Name);
+                Assert.Equal(3, MainSetting.Num_Truncation);
+                Assert.Equal(1000, MainSetting.AnswerTimeout);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         [Fact]
