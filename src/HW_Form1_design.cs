@@ -507,6 +507,7 @@ namespace HWork
      { if (CommandManager.RunWork != 4)
        { if (CommandManager.RunWork != -1)
          { MessageBox.Show("Завершите другие опросы", "HWork"); return; }
+         if (MainSetting.Cur_Device==-1) return;
         
             // On first use a device gets defaults: range 0..100 and a file under C:\ named after
             // its ID.

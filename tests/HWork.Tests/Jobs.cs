@@ -67,6 +67,11 @@ namespace HWork.Tests
             Assert.Equal("2 = 3A01001002=HARTDEV-7 pressure transmitter stand-in", F.list_net_device.Items[1]);
             Assert.Equal("Поиск устройств...", F.but_net_search.Text);
             Assert.Equal(0, F.status_progress_opros.Value);
+
+            // With no device selected yet, a one-device series (its tab reached by Ctrl+Tab on
+            // Windows) does not start.
+            Ui(() => { F.pageall.SelectedIndex = 4; F.but_diag_one_start.PerformClick(); F.pageall.SelectedIndex = 0; });
+            Assert.Equal(-1, CommandManager.RunWork);
         }
 
         [Fact]
