@@ -62,7 +62,8 @@ namespace HWork
 
         /// <summary>
         /// Writes the displayed text, not the file on disk, so the copy matches the last
-        /// LogRefresh. WriteLine adds one line break after the text.
+        /// LogRefresh. WriteLine adds one line break after the text. A failure is shown, and the
+        /// file is closed either way.
         /// </summary>
         private void menu_save_Click(object sender, EventArgs e)
         {
@@ -70,12 +71,12 @@ namespace HWork
                 return;
             try
             {
-                StreamWriter streamWriter = new StreamWriter(this.savefile.FileName);
-                streamWriter.WriteLine(this.out_log.Text);
-                streamWriter.Close();
+                using (StreamWriter streamWriter = new StreamWriter(this.savefile.FileName))
+                    streamWriter.WriteLine(this.out_log.Text);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("Данные не сохранены: " + ex.Message, "HWork");
             }
         }
 
@@ -152,7 +153,7 @@ namespace HWork
             // Mono lays the buttons out wider than the strip's 64 px and would put this one in
             // the overflow, whose menu it leaves empty.
             this.menu_save.Overflow = ToolStripItemOverflow.Never;
-            this.savefile.DefaultExt = "*.txt";
+            this.savefile.DefaultExt = "txt";
             this.savefile.FileName = "log.txt";
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;

@@ -417,17 +417,21 @@ namespace HWork.Tests
             Command(2);
             Until(() => shown.Text.Split(new[] { "Size = " }, StringSplitOptions.None).Length >= 4);
 
-            // Сохранить как… stands on the strip beside Очистить and writes the shown text.
+            // Сохранить как… stands on the strip beside Очистить and writes the shown text, to the
+            // name typed with .txt added; a file that cannot be written is reported.
             ToolStripButton save = Get<ToolStripButton>(F.HW_ViewLog, "menu_save");
             Assert.True(save.Bounds.Left >= clear.Bounds.Right);
             string copy = Path.Combine(Path.GetTempPath(), "hwork-log-copy.txt");
             File.Delete(copy);
-            F.HW_ViewLog.BeginInvoke((Action)(() => save.PerformClick()));
-            Form d = Dialog(f => f.Text == "Save As");
-            ComboBox name = (ComboBox)Find(d, c => c is ComboBox && c.Text == "log.txt");
-            d.Invoke((Action)(() => name.Text = copy));
-            Press(d, "Save");
-            Until(() => File.Exists(copy) && new FileInfo(copy).Length > 0);
+            foreach (string typed in new[] { Path.ChangeExtension(copy, null), "/proc/hwork-log.txt" })
+            {
+                F.HW_ViewLog.BeginInvoke((Action)(() => save.PerformClick()));
+                Form d = Dialog(f => f.Text == "Save As");
+                ComboBox name = (ComboBox)Find(d, c => c is ComboBox && c.Text.EndsWith("txt"));
+                d.Invoke((Action)(() => name.Text = typed));
+                Press(d, "Save");
+            }
+            Confirm();
             Assert.Equal(shown.Text + Environment.NewLine, File.ReadAllText(copy));
             File.Delete(copy);
 
