@@ -1657,7 +1657,7 @@ namespace HWork
             this.tChart2.Aspect.ZoomText = false;
             this.tChart2.Axes.Bottom.Automatic = true;
             this.tChart2.Axes.Bottom.Grid.ZPosition = 0D;
-            this.tChart2.Axes.Bottom.Labels.DateTimeFormat = "hh:mm:ss";
+            this.tChart2.Axes.Bottom.Labels.DateTimeFormat = "HH:mm:ss";
             this.tChart2.Axes.Bottom.Labels.Font.Shadow.Visible = false;
             this.tChart2.Axes.Bottom.Labels.Shadow.Visible = false;
             this.tChart2.Axes.Bottom.Title.Font.Shadow.Visible = false;
@@ -1793,7 +1793,7 @@ namespace HWork
             this.tChart1.Aspect.ZoomText = false;
             this.tChart1.Axes.Bottom.Automatic = true;
             this.tChart1.Axes.Bottom.Grid.ZPosition = 0D;
-            this.tChart1.Axes.Bottom.Labels.DateTimeFormat = "hh:mm:ss";
+            this.tChart1.Axes.Bottom.Labels.DateTimeFormat = "HH:mm:ss";
             this.tChart1.Axes.Bottom.Labels.Font.Shadow.Visible = false;
             this.tChart1.Axes.Bottom.Labels.Shadow.Visible = false;
             this.tChart1.Axes.Bottom.Title.Font.Shadow.Visible = false;
@@ -1958,7 +1958,7 @@ namespace HWork
             this.tChart4.Aspect.ZoomText = false;
             this.tChart4.Axes.Bottom.Automatic = true;
             this.tChart4.Axes.Bottom.Grid.ZPosition = 0D;
-            this.tChart4.Axes.Bottom.Labels.DateTimeFormat = "hh:mm:ss";
+            this.tChart4.Axes.Bottom.Labels.DateTimeFormat = "HH:mm:ss";
             this.tChart4.Axes.Bottom.Labels.Font.Shadow.Visible = false;
             this.tChart4.Axes.Bottom.Labels.Shadow.Visible = false;
             this.tChart4.Axes.Bottom.Title.Font.Shadow.Visible = false;
@@ -2060,7 +2060,7 @@ namespace HWork
             this.tChart3.Aspect.ZoomText = false;
             this.tChart3.Axes.Bottom.Automatic = true;
             this.tChart3.Axes.Bottom.Grid.ZPosition = 0D;
-            this.tChart3.Axes.Bottom.Labels.DateTimeFormat = "hh:mm:ss";
+            this.tChart3.Axes.Bottom.Labels.DateTimeFormat = "HH:mm:ss";
             this.tChart3.Axes.Bottom.Labels.Font.Shadow.Visible = false;
             this.tChart3.Axes.Bottom.Labels.Shadow.Visible = false;
             this.tChart3.Axes.Bottom.Title.Font.Shadow.Visible = false;

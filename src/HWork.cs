@@ -122,9 +122,10 @@ namespace HWork
             if(IsOpen())
             {
                
-                // The DLL result is not checked, and the bytes are logged even if the write fails.
+                // The bytes are logged only when the DLL reports them written; a failed write
+                // shows as the read's timeout.
                 bool ret = WritePortDLL(WriteBytes, NumBytes);
-                Global.SaveLogFile(ref WriteBytes,NumBytes, FileAccess.Write);
+                if (ret) Global.SaveLogFile(ref WriteBytes,NumBytes, FileAccess.Write);
                 
             }
         }
