@@ -95,7 +95,9 @@ namespace HWork
                 System.IO.FileStream fstr_out;
                 System.IO.StreamWriter sw;
                 fstr_out = new System.IO.FileStream(file, System.IO.FileMode.Create);
-                sw = new System.IO.StreamWriter(fstr_out, System.Text.Encoding.Unicode);
+                // The writer closes the file also when a write fails.
+                using (sw = new System.IO.StreamWriter(fstr_out, System.Text.Encoding.Unicode))
+                {
                 sw.WriteLine("HWork, ООО 'Пример'");
                 for (i = 0; i < MainSetting.Num_Device; i++)
                 {
@@ -117,11 +119,12 @@ namespace HWork
                 }
                 sw.Close();
                 fstr_out.Close();
+                }
                 MessageBox.Show("Данные сохранены: " + file, "HWork");
             }
-            catch
+            catch (System.Exception ex)
             {
-                MessageBox.Show("Неправильное имя файла", "HWork");
+                MessageBox.Show("Данные не сохранены: " + ex.Message, "HWork");
             }
         }
         void but_nast_sig_setngd_Click(object sender, System.EventArgs e)

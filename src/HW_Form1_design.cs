@@ -568,8 +568,10 @@ namespace HWork
          string file_name = als;
          //сохранение данных в файл
          FileStream fs = new FileStream(file_name, FileMode.Create);
-         // Written as UTF-16 so the Cyrillic text stays readable.
-         StreamWriter write1 = new StreamWriter(fs, Encoding.Unicode);
+         // Written as UTF-16 so the Cyrillic text stays readable; the writer closes the file also
+         // when a write fails.
+         using (StreamWriter write1 = new StreamWriter(fs, Encoding.Unicode))
+         {
 
          write1.WriteLine("HWork, ООО 'Пример'");
        
@@ -595,8 +597,9 @@ namespace HWork
          }
   
         write1.Close(); fs.Close();
+         }
         MessageBox.Show("Данные сохранены: "+file_name, "HWork");
-        } catch { MessageBox.Show("Неправильное имя файла", "HWork"); }
+        } catch (Exception ex) { MessageBox.Show("Данные не сохранены: " + ex.Message, "HWork"); }
     }
 
     private void checked_diag_multi_device_SelectedIndexChanged(object sender, EventArgs e)
