@@ -388,17 +388,17 @@ namespace HWork
 
                 lock (CommandsLock)
                 {
-                if (!Stop)
-                {
-                    // Pop the head: entries 1..n-1 move down one place. Example: [3,2] with
-                    // Commandsi 2 becomes [2,...] with Commandsi 1.
-                    if (Commandsi != 1)
-                        for (int i = 0; i < Commandsi - 1; i++) Commands[i] = Commands[i + 1];
+                    if (!Stop)
+                    {
+                        // Pop the head: entries 1..n-1 move down one place. Example: [3,2] with
+                        // Commandsi 2 becomes [2,...] with Commandsi 1.
+                        if (Commandsi != 1)
+                            for (int i = 0; i < Commandsi - 1; i++) Commands[i] = Commands[i + 1];
 
-                    Commandsi--;
-                }
-                else
-                    Commandsi = 0;
+                        Commandsi--;
+                    }
+                    else
+                        Commandsi = 0;
                 }
 
                 Stop = false;

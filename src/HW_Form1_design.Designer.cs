@@ -98,27 +98,27 @@ namespace HWork
                 // The writer closes the file also when a write fails.
                 using (sw = new System.IO.StreamWriter(fstr_out, System.Text.Encoding.Unicode))
                 {
-                sw.WriteLine("HWork, ООО 'Пример'");
-                for (i = 0; i < MainSetting.Num_Device; i++)
-                {
-                    if (MainSetting.DEVICES[i].PROCESSMULTI.process_enabled)
+                    sw.WriteLine("HWork, ООО 'Пример'");
+                    for (i = 0; i < MainSetting.Num_Device; i++)
                     {
-                        s = "Датчик - " + MainSetting.DEVICES[i].ADDRkor_ID;
-                        sw.WriteLine(s);
-                        s = "Минимальное значение ПП: " + MainSetting.DEVICES[i].DIAGNOST.min + " " + Global.GetUnits1Str() + " , Максимальное значение ПП: " + MainSetting.DEVICES[i].DIAGNOST.max + " " + Global.GetUnits1Str();
-                        sw.WriteLine(s);
-                        for (int j = 0; j < MainSetting.DEVICES[i].PROCESSMULTI.Current.Count; j++)
+                        if (MainSetting.DEVICES[i].PROCESSMULTI.process_enabled)
                         {
-                            s = "Дата и время: " + MainSetting.DEVICES[i].PROCESSMULTI.Date[j] + " , Ток: " + MainSetting.DEVICES[i].PROCESSMULTI.Current[j] + " , ПП: " + MainSetting.DEVICES[i].PROCESSMULTI.Variable1[j];
-                            if ((bool)MainSetting.DEVICES[i].PROCESSMULTI.Error[j])
-                                s += " , Ошибка";
+                            s = "Датчик - " + MainSetting.DEVICES[i].ADDRkor_ID;
                             sw.WriteLine(s);
+                            s = "Минимальное значение ПП: " + MainSetting.DEVICES[i].DIAGNOST.min + " " + Global.GetUnits1Str() + " , Максимальное значение ПП: " + MainSetting.DEVICES[i].DIAGNOST.max + " " + Global.GetUnits1Str();
+                            sw.WriteLine(s);
+                            for (int j = 0; j < MainSetting.DEVICES[i].PROCESSMULTI.Current.Count; j++)
+                            {
+                                s = "Дата и время: " + MainSetting.DEVICES[i].PROCESSMULTI.Date[j] + " , Ток: " + MainSetting.DEVICES[i].PROCESSMULTI.Current[j] + " , ПП: " + MainSetting.DEVICES[i].PROCESSMULTI.Variable1[j];
+                                if ((bool)MainSetting.DEVICES[i].PROCESSMULTI.Error[j])
+                                    s += " , Ошибка";
+                                sw.WriteLine(s);
+                            }
+                            sw.WriteLine(" ");
                         }
-                        sw.WriteLine(" ");
                     }
-                }
-                sw.Close();
-                fstr_out.Close();
+                    sw.Close();
+                    fstr_out.Close();
                 }
                 MessageBox.Show("Данные сохранены: " + file, "HWork");
             }

@@ -573,30 +573,30 @@ namespace HWork
          using (StreamWriter write1 = new StreamWriter(fs, Encoding.Unicode))
          {
 
-         write1.WriteLine("HWork, ООО 'Пример'");
+             write1.WriteLine("HWork, ООО 'Пример'");
        
-       als = "Датчик - "+MainSetting.DEVICES[MainSetting.Cur_Device].ADDRkor_ID;
-       write1.WriteLine(als);
+           als = "Датчик - "+MainSetting.DEVICES[MainSetting.Cur_Device].ADDRkor_ID;
+           write1.WriteLine(als);
 
-       als = "Минимальное значение ПП: " + MainSetting.DEVICES[MainSetting.Cur_Device].DIAGNOST.min.ToString() + 
-         " " + Global.GetUnits1Str();
-       als += " , Максимальное значение ПП: " + MainSetting.DEVICES[MainSetting.Cur_Device].DIAGNOST.max.ToString() + 
-         " " + Global.GetUnits1Str();
-       write1.WriteLine(als);
+           als = "Минимальное значение ПП: " + MainSetting.DEVICES[MainSetting.Cur_Device].DIAGNOST.min.ToString() + 
+             " " + Global.GetUnits1Str();
+           als += " , Максимальное значение ПП: " + MainSetting.DEVICES[MainSetting.Cur_Device].DIAGNOST.max.ToString() + 
+             " " + Global.GetUnits1Str();
+           write1.WriteLine(als);
 
-             int i = 0;
-         while (i<list_diag_one_data.Rows.Count)
-         {
-             als = "Дата и время: " + list_diag_one_data.Rows[i].Cells[1].Value.ToString();
-             als += " , Ток: " + list_diag_one_data.Rows[i].Cells[2].Value.ToString();
-             als += " , ПП: " + list_diag_one_data.Rows[i].Cells[3].Value.ToString();
-             // Column 0 holds "!!!" for rows that were received with an error.
-             if (list_diag_one_data.Rows[i].Cells[0].Value.ToString() == "!!!") als+=" , Ошибка";
-             write1.WriteLine(als);
-             i++;
-         }
+                 int i = 0;
+             while (i<list_diag_one_data.Rows.Count)
+             {
+                 als = "Дата и время: " + list_diag_one_data.Rows[i].Cells[1].Value.ToString();
+                 als += " , Ток: " + list_diag_one_data.Rows[i].Cells[2].Value.ToString();
+                 als += " , ПП: " + list_diag_one_data.Rows[i].Cells[3].Value.ToString();
+                 // Column 0 holds "!!!" for rows that were received with an error.
+                 if (list_diag_one_data.Rows[i].Cells[0].Value.ToString() == "!!!") als+=" , Ошибка";
+                 write1.WriteLine(als);
+                 i++;
+             }
   
-        write1.Close(); fs.Close();
+            write1.Close(); fs.Close();
          }
         MessageBox.Show("Данные сохранены: "+file_name, "HWork");
         } catch (Exception ex) { MessageBox.Show("Данные не сохранены: " + ex.Message, "HWork"); }
