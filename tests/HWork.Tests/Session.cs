@@ -132,7 +132,12 @@ namespace HWork.Tests
         public static Form Dialog(Func<Form, bool> match)
         {
             Form found = null;
-            Until(() => (found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f != F && f.Visible && f.IsHandleCreated && match(f))) != null);
+            // The UI thread may open or close a form while this thread reads the list: read again.
+            Until(() =>
+            {
+                try { return (found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f != F && f.Visible && f.IsHandleCreated && match(f))) != null; }
+                catch (InvalidOperationException) { return false; }
+            });
             return found;
         }
 
