@@ -44,7 +44,7 @@ namespace HWork
         /// Held for each append to Commands and Commandsi and for the executor's pop, so neither
         /// overwrites the other's update.
         /// </summary>
-        static public object CommandsLock = new object();
+        static public readonly object CommandsLock = new object();
         /// <summary>
         /// Number of queued commands; also the next free index in Commands.
         /// </summary>
@@ -1027,8 +1027,8 @@ namespace HWork
                     lock (CommandsLock)
                     {
                         Commands[Commandsi] = 40;
-                        // Value 0 releases the fixed current; Command_Func_40 shows a separate message
-                        // for 0.
+                        // Value 0 releases the fixed current; Command_Func_40 shows a separate
+                        // message for 0.
                         Commands_Param40 = 0; // Выход в рабочее состояние
                         Commandsi++;
                     }
