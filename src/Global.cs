@@ -263,10 +263,10 @@ namespace HWork
 				// Five-byte long address. The first byte is the type's high byte with its top two
 				// bits cleared, followed by the type's low byte and the three serial bytes.
 				MainSetting.DEVICES[Num_device].ADDRdl[0] = (byte)(MainSetting.DEVICES[Num_device].dev_type6[0] & 0x3F);
-				MainSetting.DEVICES[Num_device].ADDRdl[1] = (byte)(MainSetting.DEVICES[Num_device].dev_type6[1]);
-				MainSetting.DEVICES[Num_device].ADDRdl[2] = (byte)(MainSetting.DEVICES[Num_device].dev_serial[0]);
-				MainSetting.DEVICES[Num_device].ADDRdl[3] = (byte)(MainSetting.DEVICES[Num_device].dev_serial[1]);
-				MainSetting.DEVICES[Num_device].ADDRdl[4] = (byte)(MainSetting.DEVICES[Num_device].dev_serial[2]);
+				MainSetting.DEVICES[Num_device].ADDRdl[1] = MainSetting.DEVICES[Num_device].dev_type6[1];
+				MainSetting.DEVICES[Num_device].ADDRdl[2] = MainSetting.DEVICES[Num_device].dev_serial[0];
+				MainSetting.DEVICES[Num_device].ADDRdl[3] = MainSetting.DEVICES[Num_device].dev_serial[1];
+				MainSetting.DEVICES[Num_device].ADDRdl[4] = MainSetting.DEVICES[Num_device].dev_serial[2];
 			}
 			else
 			{ // old
@@ -304,9 +304,9 @@ namespace HWork
 				// to six bits) and the one-byte type.
 				MainSetting.DEVICES[Num_device].ADDRdl[0] = (byte)(MainSetting.DEVICES[Num_device].dev_manufactur & 0x3F);
 				MainSetting.DEVICES[Num_device].ADDRdl[1] = (byte)(MainSetting.DEVICES[Num_device].dev_type);
-				MainSetting.DEVICES[Num_device].ADDRdl[2] = (byte)(MainSetting.DEVICES[Num_device].dev_serial[0]);
-				MainSetting.DEVICES[Num_device].ADDRdl[3] = (byte)(MainSetting.DEVICES[Num_device].dev_serial[1]);
-				MainSetting.DEVICES[Num_device].ADDRdl[4] = (byte)(MainSetting.DEVICES[Num_device].dev_serial[2]);
+				MainSetting.DEVICES[Num_device].ADDRdl[2] = MainSetting.DEVICES[Num_device].dev_serial[0];
+				MainSetting.DEVICES[Num_device].ADDRdl[3] = MainSetting.DEVICES[Num_device].dev_serial[1];
+				MainSetting.DEVICES[Num_device].ADDRdl[4] = MainSetting.DEVICES[Num_device].dev_serial[2];
 			}
  			// Число байтов пременул для передачи
 			if(MainSetting.Num_Preamble < MainSetting.DEVICES[Num_device].num_preambule)
@@ -1367,7 +1367,7 @@ namespace HWork
 			// Num_Truncation decimals, so 1.23456 with 2 decimals returns 1.23.
 			float out_float = 0;
 			byte* by = (byte*)(&out_float);
-			for(byte i = 0; i < 4; i++) by[i] = (byte)in_pack[3-i + indexstart];
+			for(byte i = 0; i < 4; i++) by[i] = in_pack[3-i + indexstart];
 			out_float = ToFloatFormat(out_float);
 			return out_float;
 		}

@@ -336,7 +336,7 @@ namespace HWork
          int newaddr = Convert.ToInt32(als);
          if (newaddr == MainSetting.DEVICES[MainSetting.Cur_Device].ADDRkor) return;
          //проверка адреса на корректность
-         int addr_max = (63);
+         int addr_max = 63;
          if (MainSetting.DEVICES[MainSetting.Cur_Device].dev_verhart < 6) addr_max = 15;
          if (newaddr < 0 || newaddr > addr_max )
          { Global.MessageBox("Неправильно введен адрес","HWork"); 

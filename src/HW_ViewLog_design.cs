@@ -22,7 +22,7 @@ namespace HWork
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripButton menu_save;
         private SaveFileDialog savefile;
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
 
         public HW_ViewLog_design()
         {
@@ -112,7 +112,7 @@ namespace HWork
             this.out_log.TabIndex = 0;
             this.out_log.WordWrap = false;
             this.toolStripContainer1.BottomToolStripPanelVisible = false;
-            this.toolStripContainer1.ContentPanel.Controls.Add((Control)this.out_log);
+            this.toolStripContainer1.ContentPanel.Controls.Add(this.out_log);
             this.toolStripContainer1.ContentPanel.Size = new Size(515, 199);
             this.toolStripContainer1.Dock = DockStyle.Fill;
             this.toolStripContainer1.LeftToolStripPanelVisible = false;
@@ -122,20 +122,20 @@ namespace HWork
             this.toolStripContainer1.Size = new Size(515, 224);
             this.toolStripContainer1.TabIndex = 1;
             this.toolStripContainer1.Text = "toolStripContainer1";
-            this.toolStripContainer1.TopToolStripPanel.Controls.Add((Control)this.toolStrip1);
+            this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStrip1);
             this.toolStrip1.Dock = DockStyle.None;
             this.toolStrip1.Items.AddRange(new ToolStripItem[3]
             {
-                (ToolStripItem) this.menu_new,
-                (ToolStripItem) this.toolStripSeparator1,
-                (ToolStripItem) this.menu_save
+                this.menu_new,
+                this.toolStripSeparator1,
+                this.menu_save
             });
             this.toolStrip1.Location = new Point(3, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new Size(64, 25);
             this.toolStrip1.TabIndex = 0;
             this.menu_new.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            this.menu_new.Image = (Image)HWork.Properties.Resources.NEW;
+            this.menu_new.Image = HWork.Properties.Resources.NEW;
             this.menu_new.ImageTransparentColor = Color.Magenta;
             this.menu_new.Name = "menu_new";
             this.menu_new.Size = new Size(23, 22);
@@ -144,7 +144,7 @@ namespace HWork
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.toolStripSeparator1.Size = new Size(6, 25);
             this.menu_save.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            this.menu_save.Image = (Image)HWork.Properties.Resources.SAVE;
+            this.menu_save.Image = HWork.Properties.Resources.SAVE;
             this.menu_save.ImageTransparentColor = Color.Magenta;
             this.menu_save.Name = "menu_save";
             this.menu_save.Size = new Size(23, 22);
@@ -158,7 +158,7 @@ namespace HWork
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(515, 224);
-            this.Controls.Add((Control)this.toolStripContainer1);
+            this.Controls.Add(this.toolStripContainer1);
             this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             this.Icon = (Icon)resourceManager.GetObject("$this.Icon");
             this.Name = "HW_ViewLog_design";
