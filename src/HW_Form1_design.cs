@@ -217,7 +217,7 @@ namespace HWork
        #region международные сообщения
       private void HW_Form1_design_Load(object sender, EventArgs e)
       {  Control.CheckForIllegalCrossThreadCalls = false;
-         // The handle is kept as an int so worker threads can post message 1030 back to this
+         // The handle is kept as an int so worker threads can post Global.WM_USER back to this
          // window.
          Hwnd = this.Handle.ToInt32();   //Узнаём Хэндл окошка
          Global.InitProg();
@@ -236,14 +236,13 @@ namespace HWork
       }
  
       protected override void WndProc(ref Message m)
-      { int LowWord;
+      {
         switch (m.Msg)
         { 
-          // 1030 is WM_USER + 6; worker threads post this message so screen updates happen on the
-          // UI thread, and LParam selects which update to make.
-          case 1030:  //Пользовательское сообщение
-             LowWord = (int)m.LParam;
-             switch (LowWord)
+          // Worker threads post this message so screen updates happen on the UI thread, and
+          // LParam selects which update to make.
+          case Global.WM_USER:  //Пользовательское сообщение
+             switch ((int)m.LParam)
              {   case 0: //прочитан пакет от устройства а буфере ReadBuffer
                          //надо проверить и вывести на экран
                          Out_text_answer_device();
