@@ -80,7 +80,6 @@ namespace HWork
 
 		public static string InputBox(string lpText, string lpCaption, string lpDefault) 
 		{
-			string StrBuf;
 			if(Program.HW_Form1.InvokeRequired)
 				return (string)Program.HW_Form1.Invoke(new Func<string, string, string, string>(InputBox), lpText, lpCaption, lpDefault);
 
@@ -89,11 +88,10 @@ namespace HWork
 			int x = Program.HW_Form1.Left + 20;
 			int y = Program.HW_Form1.Top + 20;
 
-			StrBuf = Microsoft.VisualBasic.Interaction.InputBox(
+			return Microsoft.VisualBasic.Interaction.InputBox(
 				lpText,
 				lpCaption, 
 				lpDefault, x, y);
-			return StrBuf;
 		}
 		//////////////////////////////////////////////////////////////////////
 		public static void InitProg()
@@ -999,7 +997,6 @@ namespace HWork
 		/// <returns></returns>
 		static public string ToHEX(byte num)
 		{
-			string StrIN;
 			int kol16 = 0;
 
 			// Repeated subtraction splits the byte into high and low nibbles: 171 gives 10 and 11,
@@ -1010,9 +1007,7 @@ namespace HWork
 				kol16 ++;
 			}
 
-			StrIN = ToHEXSymbol(kol16)+ToHEXSymbol(num);
-
-			return StrIN;
+			return ToHEXSymbol(kol16)+ToHEXSymbol(num);
 		}
 
 		static public string ToHEXSymbol(int num)
@@ -1088,7 +1083,7 @@ namespace HWork
 			byte[] tempout = new byte[MAX_BUF];
 			byte temp;
 			byte ch, i, k = 0;
-			byte len, k2 = 0, indbyte = 0;
+			byte len, indbyte = 0;
 			byte[] msg = new byte[kol];
 			byte[]  buf;
 
@@ -1138,7 +1133,7 @@ namespace HWork
 				// restarts the mask at 0x80.
 				if(i == 9)
 				{
-					i = 1; ch = 0x80; indbyte ++; k2 ++; buf[indbyte] = 0;
+					i = 1; ch = 0x80; indbyte ++; buf[indbyte] = 0;
 				}
 				if(tempout[numbyte] == 1) buf[indbyte] += ch;
 				ch = (byte)(ch >> 1); i ++;
@@ -1163,7 +1158,7 @@ namespace HWork
 			// six are dropped. 0x04 0x28 0x20 decodes to "AB  ".
 			byte[] out_bit = new byte[MAX_BUF];
 			byte ch, i, j = 0;
-			byte k2 = 0, indbite = 0, k = 0;
+			byte indbite = 0, k = 0;
 			byte[] msg = new byte[nbytes];
 
 			System.Array.Copy(in_pack, indexstart, msg, 0, nbytes);
@@ -1176,7 +1171,6 @@ namespace HWork
 			// check, so indexstart plus nbytes must still lie within in_pack.
 			if(nbytes > 200) return "";
 
-			k2 = 0; k = 0;
 			for(j = 1; j <= nbytes; j++)
 			{
 				ch = 0x80;
@@ -1207,10 +1201,9 @@ namespace HWork
 					// A finished six-bit group with bit 0x20 clear gets 0x40 added, so 000001
 					// becomes 'A' (0x41). Groups 0x20..0x3F, such as space and digits, stay as
 					// they are.
-					i = 1; ch = 0x80; if((chararray[indbite] & 0x20) == 0) chararray[indbite] += 0x40; indbite ++; k2 ++;
+					i = 1; ch = 0x80; if((chararray[indbite] & 0x20) == 0) chararray[indbite] += 0x40; indbite ++;
                 }
             }
-            numchar = 0;
 
 			for(numchar = 0; numchar < indbite; numchar ++)
 			{
@@ -1368,8 +1361,7 @@ namespace HWork
 			float out_float = 0;
 			byte* by = (byte*)(&out_float);
 			for(byte i = 0; i < 4; i++) by[i] = in_pack[3-i + indexstart];
-			out_float = ToFloatFormat(out_float);
-			return out_float;
+			return ToFloatFormat(out_float);
 		}
 
 		/// <summary>

@@ -23,15 +23,12 @@ namespace HWork
 			SerialPort.WriteBufferi = 0;
 			for(i=0; i<MainSetting.Num_Preamble; i++)
 			{ // Преамбула
-				byte buf1 = 0xFF;
-				SerialPort.WriteBuffer[SerialPort.WriteBufferi] = buf1;
-				bufKS = (byte)(bufKS ^ buf1);
+				SerialPort.WriteBuffer[SerialPort.WriteBufferi] = 0xFF;
 				SerialPort.WriteBufferi++;
 			} // Стартовый байт
-			// The checksum restarts here, so the 0xFF preamble bytes never count toward it. It is
-			// an XOR of every byte from the start byte through the last data byte.
-			bufKS = 0; // начало посылки
-			byte buf = HOUT.START;
+			// The checksum is an XOR of every byte from the start byte through the last data
+			// byte; the 0xFF preamble bytes never count toward it.
+			byte buf = HOUT.START; // начало посылки
 			SerialPort.WriteBuffer[SerialPort.WriteBufferi] = buf;
 			bufKS = (byte)(bufKS ^ buf);
 			SerialPort.WriteBufferi++;
@@ -82,7 +79,6 @@ namespace HWork
 			// A zero byte follows the checksum and is not part of the frame that gets checked.
 			buf = 0x00;
 			SerialPort.WriteBuffer[SerialPort.WriteBufferi] = buf;
-			bufKS = (byte)(bufKS ^ buf);
 			SerialPort.WriteBufferi++;
 		}
 
