@@ -45,7 +45,7 @@ namespace HWork
         static extern void PurgeCommDLL();
         	  
         [DllImport("COMPort.dll", SetLastError = false)]
-        static extern bool WritePortDLL(byte[] lpBuffer, int nNumberOfBytesToRead);
+        static extern bool WritePortDLL(byte[] lpBuffer, int nNumberOfBytesToWrite);
 
         [DllImport("COMPort.dll", SetLastError = false)]
         static extern int ReadPortDLL(byte[] lpBuffer, int nNumberOfBytesToRead);
