@@ -1,5 +1,4 @@
 using System;
-using Microsoft.VisualBasic;
 using System.Threading;
 
 namespace HWork

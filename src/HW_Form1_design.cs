@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using System.IO.Ports;
 using System.Threading;
 
 using Steema.TeeChart;

@@ -1,11 +1,8 @@
 using System;
-using System.IO.Ports;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 using System.IO;
-
-using System.Net.Sockets;
 
 namespace HWork
 {
