@@ -88,7 +88,7 @@ namespace HWork
                 savefile.Filter = "TXT файл|*.txt";
                 savefile.FilterIndex = 0;
                 savefile.FileName = file;
-                if (!(savefile.ShowDialog() == System.Windows.Forms.DialogResult.OK))
+                if (savefile.ShowDialog() != DialogResult.OK)
                     return;
                 file = savefile.FileName;
                 int i;
@@ -187,11 +187,9 @@ namespace HWork
         }
         void but_nast_cap_nast4_Click(object sender, System.EventArgs e)
         {
-            DialogResult dialogResult;
             if (CommandManager.RunWork == -1)
             {
-                dialogResult = MessageBox.Show("Внимание! Это действие повлияет на калибровку ЦАП. Продолжить?", "HWork", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                if (dialogResult != DialogResult.Yes)
+                if (MessageBox.Show("Внимание! Это действие повлияет на калибровку ЦАП. Продолжить?", "HWork", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                     return;
                 CommandManager.RunWork_Param = 4;
                 CommandManager.RunWork = 9;
@@ -201,11 +199,9 @@ namespace HWork
         }
         void but_nast_cap_nast20_Click(object sender, System.EventArgs e)
         {
-            DialogResult dialogResult;
             if (CommandManager.RunWork == -1)
             {
-                dialogResult = MessageBox.Show("Внимание! Это действие повлияет на калибровку ЦАП. Продолжить?", "HWork", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                if (dialogResult != DialogResult.Yes)
+                if (MessageBox.Show("Внимание! Это действие повлияет на калибровку ЦАП. Продолжить?", "HWork", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                     return;
                 CommandManager.RunWork_Param = 20;
                 CommandManager.RunWork = 9;
@@ -215,11 +211,9 @@ namespace HWork
         }
         void but_nast_sens_zero_Click(object sender, System.EventArgs e)
         {
-            DialogResult dialogResult;
             if (CommandManager.RunWork == -1)
             {
-                dialogResult = MessageBox.Show("Внимание! Это действие повлияет на калибровку ЦАП. Продолжить?", "HWork", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                if (dialogResult != DialogResult.Yes)
+                if (MessageBox.Show("Внимание! Это действие повлияет на калибровку ЦАП. Продолжить?", "HWork", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                     return;
                 CommandManager.RunWork = 10;
             }
@@ -233,9 +227,7 @@ namespace HWork
             {
                 if (CommandManager.RunWork == -1)
                 {
-                    DialogResult dialogResult;
-                    dialogResult = MessageBox.Show("Внимание! Это действие повлияет на калибровку ЦАП. Продолжить?", "HWork", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                    if (dialogResult != DialogResult.Yes)
+                    if (MessageBox.Show("Внимание! Это действие повлияет на калибровку ЦАП. Продолжить?", "HWork", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                         return;
                     val = System.Convert.ToSingle(text_nast_sens_npi.Text);
                     CommandManager.RunWork_Param = val;
@@ -256,9 +248,7 @@ namespace HWork
             {
                 if (CommandManager.RunWork == -1)
                 {
-                    DialogResult dialogResult;
-                    dialogResult = MessageBox.Show("Внимание! Это действие повлияет на калибровку ЦАП. Продолжить?", "HWork", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                    if (dialogResult != DialogResult.Yes)
+                    if (MessageBox.Show("Внимание! Это действие повлияет на калибровку ЦАП. Продолжить?", "HWork", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                         return;
                     val = System.Convert.ToSingle(text_nast_sens_vpi.Text);
                     CommandManager.RunWork_Param = val;
