@@ -166,10 +166,13 @@ namespace HWork.Tests
         static float Confirmed(Button button)
         {
             Click(button);
-            Until(() => F.HW_Dialog.Visible && Find(F.HW_Dialog, c => c.Name == "text_value").Text != "");
+            Until(() => F.HW_Dialog.Visible && Find(F.HW_Dialog, c => c.Name == "label_units").Text != "");
             float shown = Convert.ToSingle(Find(F.HW_Dialog, c => c.Name == "text_value").Text);
             Assert.Equal("bar", Find(F.HW_Dialog, c => c.Name == "label_units").Text);
-            Press(F.HW_Dialog, "Установить");
+            // One click: the dialog's loop runs. Mono may show the answer's box in that loop before
+            // it hides the dialog, so the box is looked for at once.
+            Button set = (Button)Find(F.HW_Dialog, c => c.Text == "Установить");
+            F.HW_Dialog.BeginInvoke((Action)(() => set.PerformClick()));
             Assert.EndsWith("граница диапазона установлена", MsgBox());
             Idle();
             Global.HRead_OutputInfo();
