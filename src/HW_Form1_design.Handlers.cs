@@ -117,8 +117,6 @@ namespace HWork
                             sw.WriteLine(" ");
                         }
                     }
-                    sw.Close();
-                    fstr_out.Close();
                 }
                 MessageBox.Show("Данные сохранены: " + file, "HWork");
             }

@@ -593,8 +593,7 @@ namespace HWork
                  write1.WriteLine(als);
                  i++;
              }
-  
-            write1.Close(); fs.Close();
+
          }
         MessageBox.Show("Данные сохранены: "+file_name, "HWork");
         } catch (Exception ex) { MessageBox.Show("Данные не сохранены: " + ex.Message, "HWork"); }
